@@ -6,7 +6,6 @@ using System.Text;
 using System.Security.Principal;
 using Microsoft.Win32;
 using CustomControls;
-using MickeyNameSpace;
 using OBTEDOR.Properties;
 using System.Linq;
 using static MyDevice;

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
-using MySkin.Components;
 using static MyDevice;
 using OBTEDOR.Properties;
 

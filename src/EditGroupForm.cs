@@ -448,7 +448,7 @@ namespace OBTEDOR
 		private void DeleteGroup_Click(object sender, EventArgs e)
 		{
 			int num = 0;
-			int allRows = (int)this.editGroupControl1.GetAllRows(ref this.propList, 32u);
+			int allRows = (int)this.editGroupControl1.GetAllRows(ref this.propList, 32);
 			for (num = 0; num < allRows; num++)
 			{
 				this.Mainform.myDevicesControl.AddRow(this.propList[num], false);

@@ -6,7 +6,6 @@ using System.Drawing.Text;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Text;
-using WELVEMEX;
 using OBTEDOR.Properties;
 
 namespace OBTEDOR

@@ -270,9 +270,9 @@ namespace OBTEDOR
 
 		private void DescriptionNote_Resize(object sender, EventArgs e)
 		{
-			// LinkText is set only by TextChanged. Until then the link bounds are left as they
-			// are.
-			if(this.LinkText != null){
+			// LinkText is set only by TextChanged, and is empty when the message has no link.
+			// Until then the link bounds are left as they are.
+			if(!string.IsNullOrEmpty(this.LinkText)){
 				this.LinkStart = this.DescriptionNote.GetPositionFromCharIndex(DescriptionNote.Find(this.LinkText));
 				this.LinkEnd = this.DescriptionNote.GetPositionFromCharIndex(DescriptionNote.Find(this.LinkText) + this.LinkText.Length);
 			}

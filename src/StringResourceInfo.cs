@@ -1,0 +1,26 @@
+using System.Globalization;
+using System.Resources;
+
+namespace OBTEDOR
+{
+    /// <summary>
+    /// The string table and the culture every screen reads its texts with.
+    /// </summary>
+    public static class StringResourceInfo
+    {
+        public static ResourceManager myResource = OBTEDORStringsResource.ResourceManager;
+        public static CultureInfo myCultureInfo;
+        public static string twoLetterISOName;
+
+        static StringResourceInfo()
+        {
+            SetCulture(CultureInfo.CurrentUICulture);
+        }
+
+        public static void SetCulture(CultureInfo culture)
+        {
+            myCultureInfo = culture;
+            twoLetterISOName = culture.TwoLetterISOLanguageName;
+        }
+    }
+}

@@ -1,0 +1,115 @@
+using System;
+using System.IO;
+using OBTEDOR;
+using Xunit;
+
+namespace OBTEDOR.Tests
+{
+    public class DataTests
+    {
+        public DataTests()
+        {
+            Rig.ClearData();
+        }
+
+        [Fact]
+        public void Settings_DeletedDevicesSurviveAReloadAndAnotherVersionReadsAsDefaults()
+        {
+            OBTEDORSettings.AddDeletedDeviceList(0x1122334455667788UL, "Kitchen");
+            FileSettings reloaded = FileSettings.Read(Rig.SettingsFile);
+            Assert.Contains(reloaded.deletedDevices, d => d.Address == 0x1122334455667788UL);
+            Assert.Equal(OBTEDORSettings.currentVersion, reloaded.globalSettings.version);
+
+            File.WriteAllText(Rig.SettingsFile, File.ReadAllText(Rig.SettingsFile).Replace("<version>1.0</version>", "<version>0.9</version>"));
+            FileSettings other = FileSettings.Read(Rig.SettingsFile);
+            Assert.Empty(other.deletedDevices);
+            Assert.Null(other.globalSettings.version);
+        }
+
+        [Fact]
+        public void GroupDatabase_RemovingAMemberDropsAGroupLeftWithOneAndNamesIt()
+        {
+            int group = OBTEDORGroupDatabase.AddGroup("Downstairs", true);
+            Assert.True(OBTEDORGroupDatabase.UpdateGroupDevice(group, 3, true));
+            Assert.True(OBTEDORGroupDatabase.UpdateGroupDevice(group, 5, true));
+            Assert.True(OBTEDORGroupDatabase.IsDeviceInGroup(5));
+
+            uint groupId = 0, lastDevice = 0;
+            Assert.True(OBTEDORGroupDatabase.RemoveDevice(3, ref groupId, ref lastDevice));
+            Assert.Equal((uint)group, groupId);
+            Assert.Equal(5u, lastDevice);
+            string name = null;
+            bool listen = false;
+            Assert.False(OBTEDORGroupDatabase.GetGroupInfo(group, ref name, ref listen));
+            Assert.False(OBTEDORGroupDatabase.IsDeviceInGroup(5));
+        }
+
+        static MyDevice.Properties Speaker(int slot, bool listen)
+        {
+            MyDevice.Properties prop = new MyDevice.Properties();
+            prop.deviceId = slot;
+            prop.friendlyName = "Speaker " + slot;
+            prop.listen = listen;
+            return prop;
+        }
+
+        static CUUsbWrapper.tagUWALibDevSpeakerInfoEx Info(byte status)
+        {
+            CUUsbWrapper.tagUWALibDevSpeakerInfoEx info = new CUUsbWrapper.tagUWALibDevSpeakerInfoEx();
+            info.abySpeakerName = new byte[32];
+            info.byMUStatus = status;
+            return info;
+        }
+
+        [Fact]
+        public void Database_KeepsOneRecordPerSlotAndChangesOneFieldAtATime()
+        {
+            Assert.True(OBTEDORDatabase.IsEmpty());
+            Assert.False(Rig.Paired(4));
+
+            OBTEDORDatabase.UpdatePairedDevice(Speaker(4, false), Info(0x01), true);
+            OBTEDORDatabase.UpdatePairedDevice(Speaker(4, false), Info(0x10), false);
+            MyDevice.Properties prop = new MyDevice.Properties();
+            CUUsbWrapper.tagUWALibDevSpeakerInfoEx info = new CUUsbWrapper.tagUWALibDevSpeakerInfoEx();
+            Assert.True(OBTEDORDatabase.GetPairedDevice(4, ref prop, ref info));
+            Assert.Equal(0x01, info.byMUStatus);
+            OBTEDORDatabase.UpdatePairedDevice(Speaker(4, false), Info(0x10), true);
+            OBTEDORDatabase.GetPairedDevice(4, ref prop, ref info);
+            Assert.Equal(0x10, info.byMUStatus);
+            Assert.False(OBTEDORDatabase.IsAnySpeakerInListen());
+
+            OBTEDORDatabase.UpdateListenState(4, true);
+            OBTEDORDatabase.UpdateSpeakerName(4, "Hall");
+            OBTEDORDatabase.UpdateGroupId(4, 7);
+            OBTEDORDatabase.UpdateListenState(9, true);
+            prop = Rig.Stored(4);
+            Assert.True(prop.listen);
+            Assert.Equal("Hall", prop.friendlyName);
+            Assert.Equal(7u, prop.groupId);
+            Assert.True(OBTEDORDatabase.IsAnySpeakerInListen());
+            Assert.False(Rig.Paired(9));
+
+            OBTEDORDatabase.UpdatePairedDevice(Speaker(33, true), Info(0), true);
+            OBTEDORDatabase.RemovePairedDevice(4);
+            Assert.True(OBTEDORDatabase.IsEmpty());
+        }
+
+        [Fact]
+        public void Database_MicrophoneCountsOnlyWhileItsSpeakerIsConnected()
+        {
+            OBTEDORDatabase.UpdatePairedDevice(Speaker(1, true), Info(0x01), true);
+            OBTEDORDatabase.UpdatePairedDevice(Speaker(2, true), Info(CUUsbWrapper.MU_STATUS_MICROPHONE), true);
+            Assert.False(OBTEDORDatabase.IfMUWithMicConnected());
+            OBTEDORDatabase.UpdatePairedDevice(Speaker(2, true), Info((byte)(CUUsbWrapper.MU_STATUS_MICROPHONE | 0x10)), true);
+            Assert.True(OBTEDORDatabase.IfMUWithMicConnected());
+        }
+
+        [Fact]
+        public void Strings_AreReadThroughStringResourceInfo()
+        {
+            Assert.Equal("Cancel", StringResourceInfo.myResource.GetString("FormButtonLabelCancel", StringResourceInfo.myCultureInfo));
+            Assert.Equal("Great! Your problem is solved", StringResourceInfo.myResource.GetString("AssistantPageProblemFixedMessage", StringResourceInfo.myCultureInfo));
+            Assert.NotNull(StringResourceInfo.myResource.GetString("AssistantPageQTitle", StringResourceInfo.myCultureInfo));
+        }
+    }
+}
