@@ -671,10 +671,10 @@ namespace OBTEDOR
         // 2014/09/02, to implement textbox of a count Ok. Otherwise initial position is shown on monitor at the unsuccessful pairing attempt.
         private void richTextBoxUnSuccessfulPairingMsg_Resize(object sender, EventArgs e)
         {
-            if (LinkText != null)
+            if (!string.IsNullOrEmpty(LinkText))
             {
                 // Find returns the first match, so the link is placed at the first occurrence of
-                // LinkText in the box.
+                // LinkText in the box; an empty LinkText (no link yet) has no place to find.
                 LinkStart = richTextBoxUnSuccessfulPairingMsg.GetPositionFromCharIndex(richTextBoxUnSuccessfulPairingMsg.Find(LinkText));
                 LinkEnd = richTextBoxUnSuccessfulPairingMsg.GetPositionFromCharIndex(richTextBoxUnSuccessfulPairingMsg.Find(LinkText) + LinkText.Length);
             }

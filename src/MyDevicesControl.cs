@@ -16,7 +16,6 @@ namespace OBTEDOR
             this.RightToLeft = Culture.GetRightToLeftSetting();
             customScrollbar1.Hide();
             labelMessage.Text = StringResourceInfo.myResource.GetString("MyDevicesControlFormMessage", StringResourceInfo.myCultureInfo);
-            labelMessage.Hide();
         }
 
         // A row stands for a group by its group id, for a speaker by its device id.

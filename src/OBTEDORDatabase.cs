@@ -93,17 +93,22 @@ namespace OBTEDOR
 
         public static void UpdateGroupId(uint deviceId, uint groupId)
         {
-            Change(deviceId, delegate(ref MyDevice.Properties p) { p.groupId = groupId; });
+            Change(deviceId, delegate(ref PairedTable.PairedItem p) { p.Properties.groupId = groupId; });
         }
 
+        //The listen state is kept in the speaker info too (control bit 0x02), which the dongle is set up from at start
         public static void UpdateListenState(uint deviceId, bool listen)
         {
-            Change(deviceId, delegate(ref MyDevice.Properties p) { p.listen = listen; });
+            Change(deviceId, delegate(ref PairedTable.PairedItem p)
+            {
+                p.Properties.listen = listen;
+                p.Info.byControl = (byte)(listen ? p.Info.byControl | 0x02 : p.Info.byControl & ~0x02);
+            });
         }
 
         public static void UpdateSpeakerName(uint deviceId, string name)
         {
-            Change(deviceId, delegate(ref MyDevice.Properties p) { p.friendlyName = name; });
+            Change(deviceId, delegate(ref PairedTable.PairedItem p) { p.Properties.friendlyName = name; });
         }
 
         //A speaker with a microphone counts as connected while its stored link status has either connection bit
@@ -129,7 +134,7 @@ namespace OBTEDOR
             return PairedTable.Read(filename).DeviceList.Count == 0;
         }
 
-        private delegate void FieldChange(ref MyDevice.Properties prop);
+        private delegate void FieldChange(ref PairedTable.PairedItem item);
 
         //Changes one field of a stored speaker; a slot with nothing paired is left as it is
         private static void Change(uint slot, FieldChange change)
@@ -139,7 +144,7 @@ namespace OBTEDOR
             if (i >= 0)
             {
                 PairedTable.PairedItem P = Table.DeviceList[i];
-                change(ref P.Properties);
+                change(ref P);
                 Table.DeviceList[i] = P;
                 PairedTable.Write(Table, filename);
             }

@@ -82,8 +82,9 @@ namespace OBTEDOR.Tests
             OBTEDORDatabase.UpdateSpeakerName(4, "Hall");
             OBTEDORDatabase.UpdateGroupId(4, 7);
             OBTEDORDatabase.UpdateListenState(9, true);
-            prop = Rig.Stored(4);
+            OBTEDORDatabase.GetPairedDevice(4, ref prop, ref info);
             Assert.True(prop.listen);
+            Assert.Equal(0x02, info.byControl);
             Assert.Equal("Hall", prop.friendlyName);
             Assert.Equal(7u, prop.groupId);
             Assert.True(OBTEDORDatabase.IsAnySpeakerInListen());

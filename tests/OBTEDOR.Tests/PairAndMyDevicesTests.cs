@@ -1,0 +1,121 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using OBTEDOR;
+using Xunit;
+
+namespace OBTEDOR.Tests
+{
+    public class PairAndMyDevicesTests
+    {
+        static DetectedDeviceItem DetectedRow(Rig rig, string name)
+        {
+            return Rig.Rows(rig.Form.detectedDevicesControl, "detectedDevicesPanel").Cast<DetectedDeviceItem>().Single(d => d.labelDeviceName.Text == name);
+        }
+
+        [Fact]
+        public void Hide_DeleteAsksAndOkHidesTheSpeakerForGoodWhileCancelKeepsIt()
+        {
+            using (Rig rig = Rig.Start(Rig.Dongle(Rig.Kitchen, Rig.Garden)))
+            {
+                Rig.Until(() => rig.Detected.Length == 2);
+                Rig.Call(rig.Form.detectedDevicesControl, "pictureBoxDetectPaneBottonDelete_Click");
+
+                Rig.OnDialog<DeleteAlertForm>(f => f.DialogResult = DialogResult.Cancel);
+                Rig.Call(DetectedRow(rig, "Garden"), "pictureBoxAddRemove_Click");
+                Rig.Pump(300);
+                Assert.Equal(new[] { "Garden", "Kitchen" }, rig.Detected);
+
+                Rig.OnDialog<DeleteAlertForm>(f => f.DialogResult = DialogResult.OK);
+                Rig.Call(DetectedRow(rig, "Garden"), "pictureBoxAddRemove_Click");
+                Rig.Until(() => rig.Detected.SequenceEqual(new[] { "Kitchen" }));
+                Assert.True(OBTEDORSettings.CheckDeletedDeviceList(0x8877665544332221UL));
+            }
+            using (Rig rig = Rig.Start())
+            {
+                Rig.Until(() => rig.Detected.Length == 1);
+                Rig.Pump(4000);
+                Assert.Equal(new[] { "Kitchen" }, rig.Detected);
+            }
+        }
+
+        [Fact]
+        public void Pair_MovesTheSpeakerToMyDevicesListeningAndFetchesItsPicture()
+        {
+            using (Rig rig = Rig.Start(Rig.Dongle(Rig.Kitchen)))
+            {
+                Assert.True(rig.Form.myDevicesControl.IsDeviceListEmpty());
+                Rig.Until(() => rig.Detected.Length == 1);
+                Assert.Equal(1u, rig.Pair(1));
+
+                Assert.Empty(rig.Detected);
+                Assert.Equal(1, rig.MyRows.Single().ItemId);
+                MyDevice.Properties stored = Rig.Stored(1);
+                Assert.Equal("Kitchen", stored.friendlyName);
+                Assert.True(stored.listen);
+
+                string picture = Rig.PicturesFolder + "/66-77-88.png";
+                Rig.Until(() => File.Exists(picture));
+                Assert.Equal(File.ReadAllBytes(Rig.Picture), File.ReadAllBytes(picture));
+            }
+        }
+
+        [Fact]
+        public void Pair_ASpeakerThatDoesNotAnswerEndsOnTheNotPairedPage()
+        {
+            using (Rig rig = Rig.Start(Rig.Dongle(Rig.Garden)))
+            {
+                Rig.Until(() => rig.Detected.Length == 1);
+                Assert.Equal(2u, rig.Pair(2));
+                Assert.False(Rig.Paired(2));
+                Assert.True(rig.Form.myDevicesControl.IsDeviceListEmpty());
+                Assert.Equal(new[] { "Garden" }, rig.Detected);
+            }
+        }
+
+        [Fact]
+        public void MyDevices_RowsFollowTheLinkAndKeepListenAndNameAcrossARestart()
+        {
+            using (Rig rig = Rig.Start(Rig.Dongle(Rig.Kitchen, Rig.Office)))
+            {
+                Rig.Until(() => rig.Detected.Length == 2);
+                rig.Pair(1);
+                rig.Pair(3);
+                Rig.Until(() => rig.MyRows.Length == 2 && rig.MyRows.All(r => r.Signal != MyDevice.Signal.red));
+                Assert.Equal(MyDevice.Signal.green, rig.MyRows.Single(r => r.ItemId == 1).Signal);
+                Assert.Equal(MyDevice.Signal.yellow, rig.MyRows.Single(r => r.ItemId == 3).Signal);
+
+                MyDeviceItem office = rig.MyRows.Single(r => r.ItemId == 3);
+                office.raisePictureBoxCheckButtonClick();
+                Assert.False(Rig.Stored(3).listen);
+                uint paired = 0, listening = 0, connected = 0;
+                CUHandler.GlobalCUObj.CuObject.GetPairedSpeaker(ref paired, ref listening, ref connected);
+                Assert.Equal(1u, listening);
+
+                office.textBoxDeviceName.Text = "Den";
+                Rig.Call(office, "textBoxDeviceName_KeyPress", office.textBoxDeviceName, new KeyPressEventArgs('\r'));
+                Assert.Equal("Den", Rig.Stored(3).friendlyName);
+            }
+            Rig.Hardware(Rig.Dongle());
+            using (Rig rig = Rig.Start())
+            {
+                Assert.Equal(new[] { 1, 3 }, rig.MyRows.Select(r => r.ItemId).OrderBy(i => i));
+                MyDeviceItem office = rig.MyRows.Single(r => r.ItemId == 3);
+                Assert.Equal("Den", office.textBoxDeviceName.Text);
+                Assert.False(office.prop.listen);
+                Rig.Until(() => office.Signal == MyDevice.Signal.red);
+            }
+        }
+
+        [Fact]
+        public void MyDevices_WithNothingPairedOrDetected_ShowsItsMessage()
+        {
+            using (Rig rig = Rig.Start(Rig.Dongle()))
+            {
+                Label message = (Label)Rig.Field(rig.Form.myDevicesControl, "labelMessage");
+                Assert.True(message.Visible);
+            }
+        }
+    }
+}
