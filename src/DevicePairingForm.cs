@@ -250,9 +250,10 @@ namespace OBTEDOR
                 labelButtonPair.Enabled = true;
                 animeTimer.Enabled = false;
             }
-            // Hiding raises VisibleChanged, which lays out the initial page again for the next
-            // showing.
-            this.Visible = false; // the pairingModalForm disappears.
+            // Closing the modal form hides it (ending ShowDialog as a plain hide does not under
+            // Mono, which leaves the main form disabled) and raises VisibleChanged, which lays out
+            // the initial page again for the next showing.
+            this.Close(); // the pairingModalForm disappears.
         }
 
         protected override void OnClosing(CancelEventArgs e)

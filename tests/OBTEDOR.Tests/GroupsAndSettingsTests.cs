@@ -1,0 +1,99 @@
+using System.Linq;
+using System.Windows.Forms;
+using OBTEDOR;
+using Xunit;
+
+namespace OBTEDOR.Tests
+{
+    public class GroupsAndSettingsTests
+    {
+        const string Porch = "speaker 4 | Porch | Acme | 4122334455667788 | 200 180 17 | yes | no";
+
+        static Rig ThreePaired()
+        {
+            Rig rig = Rig.Start(Rig.Dongle(Rig.Kitchen, Rig.Office, Porch));
+            Rig.Until(() => rig.Detected.Length == 3);
+            rig.Pair(1);
+            rig.Pair(3);
+            rig.Pair(4);
+            return rig;
+        }
+
+        static void CreateGroup(Rig rig, params int[] members)
+        {
+            Rig.OnDialog<ObtedorCreateGroupForm>(f =>
+            {
+                foreach (MyDeviceItem row in rig.MyRows.Where(r => members.Contains(r.ItemId)))
+                    f.AddRow(row.prop, true);
+                f.DialogResult = DialogResult.OK;
+            });
+            Rig.Call(rig.Form, "labelCreateGroup_Click");
+        }
+
+        static MyDeviceItem GroupRow(Rig rig)
+        {
+            return rig.MyRows.Single(r => r.ItemType == MyDevice.DeviceType.Group);
+        }
+
+        [Fact]
+        public void Groups_CreateSwitchKeepAndDelete()
+        {
+            int group;
+            using (Rig rig = ThreePaired())
+            {
+                CreateGroup(rig, 1, 3);
+                group = (int)GroupRow(rig).GroupId;
+                Assert.Equal(new[] { 4 }, rig.MyRows.Where(r => r.ItemType != MyDevice.DeviceType.Group).Select(r => r.ItemId));
+                bool[] members = new bool[32];
+                Assert.True(OBTEDORGroupDatabase.GetGroupDeviceList(group, ref members));
+                Assert.Equal(new[] { 0, 2 }, Enumerable.Range(0, 32).Where(i => members[i]));
+
+                GroupRow(rig).raisePictureBoxCheckButtonClick();
+                Assert.False(Rig.Stored(1).listen || Rig.Stored(3).listen);
+                GroupRow(rig).raisePictureBoxCheckButtonClick();
+                Assert.True(Rig.Stored(1).listen && Rig.Stored(3).listen);
+            }
+            using (Rig rig = Rig.Start())
+            {
+                Assert.Equal((uint)group, GroupRow(rig).GroupId);
+                Assert.Equal(2, rig.MyRows.Length);
+
+                Rig.OnDialog<EditGroupForm>(f => Rig.Call(f, "DeleteGroup_Click"));
+                Rig.Call(GroupRow(rig), "pictureBoxEditDevice_Click");
+                Assert.Equal(new[] { 1, 3, 4 }, rig.MyRows.Select(r => r.ItemId).OrderBy(i => i));
+                Assert.False(OBTEDORGroupDatabase.IsDeviceInGroup(1));
+            }
+        }
+
+        [Fact]
+        public void Settings_RemovesCheckedSpeakersAndUndoesAGroupLeftWithOne()
+        {
+            using (Rig rig = ThreePaired())
+            {
+                CreateGroup(rig, 1, 3);
+                Rig.OnDialog<SettingsForm>(settings =>
+                {
+                    Rig.OnDialog<DeletePairedDeviceForm>(remove =>
+                    {
+                        foreach (DeleteDeviceItem row in Rig.Rows((Control)Rig.Field(remove, "deleteDeviceControl1"), "DeleteDevicePanel").Cast<DeleteDeviceItem>())
+                            row.DeleteCheck = row.ItemId != 3;
+                        Rig.Call(remove, "Delete_Click");
+                    });
+                    Rig.Call(settings, "buttonRemove_Click");
+                    settings.Close();
+                });
+                Rig.Call(rig.Form, "pictureBoxSettings_Click");
+
+                uint paired = 0, listening = 0, connected = 0;
+                CUHandler.GlobalCUObj.CuObject.GetPairedSpeaker(ref paired, ref listening, ref connected);
+                Assert.Equal(1u << 2, paired);
+                Assert.False(Rig.Paired(1) || Rig.Paired(4));
+                Assert.Equal(new[] { 3 }, rig.MyRows.Select(r => r.ItemId));
+                Assert.Equal(MyDevice.DeviceType.UnknownDevice, rig.MyRows.Single().ItemType);
+                Assert.False(OBTEDORGroupDatabase.IsDeviceInGroup(3));
+                Control toasterList = (Control)Rig.Field(rig.Form.ToasterPairedDevice, "pairedDevicesToasterControl1");
+                Assert.Equal(new[] { 3 }, Rig.Rows(toasterList, "devicesPanel").Cast<ToasterDeviceItem>().Select(r => r.ItemId));
+            }
+        }
+    }
+}
