@@ -69,8 +69,8 @@ namespace OBTEDOR
         byte[] fetchData;
         int fetchOffset;
 
-        public static TimeSpan PairingTime = TimeSpan.FromSeconds(1);
-        public static TimeSpan PairingTimeout = TimeSpan.FromSeconds(5);
+        static readonly TimeSpan PairingTime = TimeSpan.FromSeconds(1);
+        static readonly TimeSpan PairingTimeout = TimeSpan.FromSeconds(5);
 
         public static void ReadHardwareFile()
         {
@@ -181,8 +181,6 @@ namespace OBTEDOR
             return true;
         }
 
-        public bool IsRadioOn { get { return radioOn; } }
-        public bool IsSpeakerEndpointEnabled { get { return speakerEndpoint; } }
 
         public uint GetCUUniqueId(ref tagUWALibDevUniqueId id)
         {
