@@ -58,6 +58,14 @@ namespace OBTEDOR.Tests
                 Assert.Equal((uint)group, GroupRow(rig).GroupId);
                 Assert.Equal(2, rig.MyRows.Length);
 
+                Rig.OnDialog<EditGroupForm>(f => { f.labelTitleText.Text = "Upstairs"; Rig.Call(f, "SaveGroup_Click"); });
+                Rig.Call(GroupRow(rig), "pictureBoxEditDevice_Click");
+                string name = null;
+                bool listen = false;
+                Assert.True(OBTEDORGroupDatabase.GetGroupInfo(group, ref name, ref listen));
+                Assert.Equal("Upstairs", name);
+                Assert.Equal("Upstairs", GroupRow(rig).prop.friendlyName);
+
                 Rig.OnDialog<EditGroupForm>(f => Rig.Call(f, "DeleteGroup_Click"));
                 Rig.Call(GroupRow(rig), "pictureBoxEditDevice_Click");
                 Assert.Equal(new[] { 1, 3, 4 }, rig.MyRows.Select(r => r.ItemId).OrderBy(i => i));
