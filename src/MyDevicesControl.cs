@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Windows.Forms;
 using System.Drawing;
 
@@ -10,6 +12,10 @@ namespace OBTEDOR
     /// </summary>
     public partial class MyDevicesControl : UserControl
     {
+        // Rows that show their speaker's picture file; the others show the default picture until
+        // the file is fetched.
+        private HashSet<MyDeviceItem> rowsWithPicture = new HashSet<MyDeviceItem>();
+
         public MyDevicesControl()
         {
             InitializeComponent();
@@ -35,7 +41,8 @@ namespace OBTEDOR
         public void AddRow(MyDevice.Properties subItem, bool isGroup)
         {
             MyDeviceItem row = FindRow(isGroup ? (int)subItem.groupId : subItem.deviceId, isGroup);
-            if (row == null)
+            bool newRow = row == null;
+            if (newRow)
             {
                 row = new MyDeviceItem(subItem, this);
                 int itemCount = devicesPanel.Controls.Count;
@@ -48,7 +55,14 @@ namespace OBTEDOR
             {
                 row.Signal = subItem.signal;
                 row.Listen = subItem.listen;
-                row.SetDeviceImage(subItem);
+            }
+            // Link updates come often: a row's picture is loaded again only once, when its file has
+            // arrived (a new row loads it itself).
+            if (!rowsWithPicture.Contains(row) && subItem.ImageName != null && File.Exists(subItem.ImageName))
+            {
+                if (!newRow)
+                    row.SetDeviceImage(subItem);
+                rowsWithPicture.Add(row);
             }
             labelMessage.Hide();
             UpdateScrollbar();
@@ -63,6 +77,7 @@ namespace OBTEDOR
             }
             int index = devicesPanel.Controls.IndexOf(row);
             devicesPanel.Controls.RemoveAt(index);
+            rowsWithPicture.Remove(row);
             // Later rows move up into the gap.
             for (int i = index; i < devicesPanel.Controls.Count; i++)
             {

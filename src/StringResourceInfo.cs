@@ -12,11 +12,6 @@ namespace OBTEDOR
         public static CultureInfo myCultureInfo;
         public static string twoLetterISOName;
 
-        static StringResourceInfo()
-        {
-            SetCulture(CultureInfo.CurrentUICulture);
-        }
-
         public static void SetCulture(CultureInfo culture)
         {
             myCultureInfo = culture;
