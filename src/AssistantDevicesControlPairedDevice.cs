@@ -24,8 +24,9 @@ namespace OBTEDOR
 			customScrollbar.Visible = false;
 
 			// Screen DPI is read once here and later scales the scrollbar's height trim and
-			// SmallChange.
-			Graphics g = this.CreateGraphics();
+			// SmallChange. The screen's graphics: this control's own would make its window before
+			// it has a parent, which Mono never moves into the assistant while it is hidden.
+			Graphics g = Graphics.FromHwnd(IntPtr.Zero);
 			this.dpi = (int)g.DpiX;
 			g.Dispose();
 		}

@@ -75,8 +75,10 @@ namespace OBTEDOR
             imageDeleteActive = OBTEDOR.Properties.Resources.delete_active;
 
             // Scaled offsets below are computed from this DPI; the button positions in this
-            // constructor use unscaled pixels.
-            currentDPI = (int)this.CreateGraphics().DpiX;
+            // constructor use unscaled pixels. The screen's graphics gives it: this control's own
+            // would make its window before it has a parent, which Mono never moves into the form.
+            using (Graphics screen = Graphics.FromHwnd(IntPtr.Zero))
+                currentDPI = (int)screen.DpiX;
 
             // Places the title to the right of the shield image with a scaled 17-pixel gap, at a
             // scaled Y of 10.
@@ -284,7 +286,7 @@ namespace OBTEDOR
             MainFormSkin oOBTEDORMainFormSkin = new MainFormSkin(mainFrm);
             oOBTEDORMainFormSkin.Show(mainFrm);
             // Blocks until the rescan dialog closes; the overlay is hidden afterwards.
-            rescanAlertForm.ShowDialog();
+            rescanAlertForm.ShowDialog(oOBTEDORMainFormSkin);
             oOBTEDORMainFormSkin.Hide();
             mainFrm.TopMost = true;
         }

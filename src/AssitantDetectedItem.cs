@@ -227,7 +227,7 @@ namespace OBTEDOR
                     mainForm = (OBTEDORMainForm) base.Parent.Parent.Parent;
                     skin = new MainFormSkin(mainForm);
                     skin.Show(mainForm);
-                    if (deleteAlertForm.ShowDialog() == DialogResult.OK)
+                    if (deleteAlertForm.ShowDialog(skin) == DialogResult.OK)
                     {
                         OBTEDORSettings.AddDeletedDeviceList(this.UniqueId, "dummy");
                         // Posted with BeginInvoke, so the row is removed after this click handler

@@ -901,7 +901,8 @@ namespace OBTEDOR
             Prop.ImageName = BitConverter.ToString(info.abyUniqueID, 5, 3);
             Prop.ImageName = Prop.ImageName + ".png";
             string LocalOBTEDORFolder = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
-            string FinalName = LocalOBTEDORFolder + @"\ExampleVendor\Wireless Audio\" + Prop.ImageName;
+            // Path.Combine gives this platform's separator, which Image.FromFile needs under Mono.
+            string FinalName = System.IO.Path.Combine(LocalOBTEDORFolder, "ExampleVendor", "Wireless Audio", Prop.ImageName);
             Prop.ImageName = FinalName;
 
             // Listen Control

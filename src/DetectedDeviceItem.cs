@@ -249,7 +249,7 @@ namespace OBTEDOR
 			// both the cancel and confirm paths.
 			skin.Show(mainform);
 
-			if (DialogResult.Cancel == confirmDialog.ShowDialog())
+			if (DialogResult.Cancel == confirmDialog.ShowDialog(skin))
 			{
 				skin.Hide();
 				mainform.TopMost = true;

@@ -466,7 +466,7 @@ namespace OBTEDOR
             }
             MainFormSkin skin = new MainFormSkin(parent);
             skin.Show(parent);
-            DialogResult result = form.ShowDialog();
+            DialogResult result = form.ShowDialog(skin);
             skin.Hide();
             // Puts the main form back on top once the overlay is hidden.
             parent.TopMost = true;

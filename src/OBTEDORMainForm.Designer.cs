@@ -503,6 +503,7 @@ namespace OBTEDOR
             this.Name = "OBTEDORMainForm";
             this.Text = "HP Wireless Audio Manager";
             this.Deactivate += new System.EventHandler(this.OBTEDORMainForm_Deactivate);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.OBTEDORMainForm_FormClosing);
             this.VisibleChanged += new System.EventHandler(this.OBTEDORMainForm_VisibleChanged);
             this.Paint += new System.Windows.Forms.PaintEventHandler(this.OBTEDORMainForm_Paint);
             this.Leave += new System.EventHandler(this.OBTEDORMainForm_Leave);

@@ -350,12 +350,12 @@ namespace OBTEDOR
                     if (OBTEDORSettings.DisableWirelessAudioManager == false)
                     {
                         WelcomeForm WelcomeForm2 = new WelcomeForm(Location, Size);
-                        WelcomeForm2.ShowDialog();
+                        WelcomeForm2.ShowDialog(mNewSkin);
                     }
                     else
                     {
                         WelcomeFormDisabled WelcomeForm2 = new WelcomeFormDisabled(this, Location, Size);
-                        WelcomeForm2.ShowDialog();
+                        WelcomeForm2.ShowDialog(mNewSkin);
                     }
                     mNewSkin.Hide();
                     // Overcome Welcome form Top most change
@@ -925,7 +925,7 @@ namespace OBTEDOR
             MainFormSkin mNewSkin = new MainFormSkin(this);
             mNewSkin.Show(this);
             frmDevicePairing.SetLocationAsPerParent(this.Location, this.Size);
-            frmDevicePairing.ShowDialog(this);
+            frmDevicePairing.ShowDialog(mNewSkin);
             this.TopMost = true;
             mNewSkin.Hide();
         }
@@ -1227,7 +1227,7 @@ namespace OBTEDOR
 
             this.pictureBoxSettings.Image = Properties.Resources.settings_hit;
             SettingsForm mCreate = new SettingsForm(this.Location, this.Size, this);
-            mCreate.ShowDialog();
+            mCreate.ShowDialog(mNewSkin);
             mNewSkin.Hide();
 
             // Overcome Welcome form Top most change
@@ -1275,7 +1275,7 @@ namespace OBTEDOR
 
             MainFormSkin mNewSkin = new MainFormSkin(this);
             mNewSkin.Show(this);
-            DialogResult result = CreateGroup.ShowDialog();
+            DialogResult result = CreateGroup.ShowDialog(mNewSkin);
             mNewSkin.Hide();
             // Overcome Clicked Group Creating form Top most change
             this.TopMost = true;

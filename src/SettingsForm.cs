@@ -88,12 +88,13 @@ namespace OBTEDOR
         private Label AddLabel(string resourceName, float size, FontStyle style, ref int y)
         {
             Label label = new Label();
-            label.AutoSize = true;
             label.Font = new Font("Arial", size, style, GraphicsUnit.Pixel);
             label.ForeColor = Color.White;
-            label.MaximumSize = new Size(SETTINGS_WIDTH - SETTINGS_LMARGIN - SETTINGS_RMARGIN, 200);
             label.Location = new Point(SETTINGS_LMARGIN, y);
             label.Text = StringResourceInfo.myResource.GetString(resourceName, StringResourceInfo.myCultureInfo);
+            // Sized to its text wrapped at the dialog's margins (Mono's AutoSize would not wrap).
+            int width = SETTINGS_WIDTH - SETTINGS_LMARGIN - SETTINGS_RMARGIN;
+            label.Size = new Size(width, TextRenderer.MeasureText(label.Text, label.Font, new Size(width, 0), TextFormatFlags.WordBreak).Height);
             this.Controls.Add(label);
             y += label.Height + SETTINGS_VSPACING;
             return label;

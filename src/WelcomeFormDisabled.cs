@@ -50,6 +50,9 @@ namespace OBTEDOR
 			Graphics g = this.CreateGraphics();
 			dpi = (int)g.DpiX;
 			g.Dispose();
+			// Reading Handle makes the note's window, as Windows does when asked for a line: Mono
+			// wraps the text, and so counts its lines in TextChanged, only once the window is made.
+			IntPtr noteHandle = DescriptionNote.Handle;
 			int titleY = WELCOMEDISABLED_TITLE_Y;
 			int textBoxHeight;
 			int currentY =0;
@@ -73,14 +76,15 @@ namespace OBTEDOR
 				buttonCancel.Visible = false;
 				buttonEnable.Visible = false;
 				
+				// The choice below is placed under the note, which keeps its designer place.
+				currentY = DescriptionNote.Top;
 			}
 			else{
 				MyRichTextBox.BuildDisplay(ref DescriptionNote, StringResourceInfo.myResource.GetString("WelcomeFormDoNotShowMessage1", StringResourceInfo.myCultureInfo), "", null, "", ref LinkStart, ref LinkEnd,0);
 
 				textBoxHeight = labelTitle.Height;
 
-				// This leaves a 20 px gap under the title. For example, 40 + 27 + 20 = 87. In the
-				// other branch currentY stays 0.
+				// This leaves a 20 px gap under the title. For example, 40 + 27 + 20 = 87.
 				currentY = titleY + textBoxHeight + 20;
 
 				DescriptionNote.Location = new Point(WELCOMEDISABLED_LMARGIN, currentY);

@@ -58,8 +58,11 @@ namespace OBTEDOR.Tests
                 Assert.Equal((uint)group, GroupRow(rig).GroupId);
                 Assert.Equal(2, rig.MyRows.Length);
 
-                Rig.OnDialog<EditGroupForm>(f => { f.labelTitleText.Text = "Upstairs"; Rig.Call(f, "SaveGroup_Click"); });
+                Form owner = null;
+                Rig.OnDialog<EditGroupForm>(f => { owner = f.Owner; f.labelTitleText.Text = "Upstairs"; Rig.Call(f, "SaveGroup_Click"); });
                 Rig.Call(GroupRow(rig), "pictureBoxEditDevice_Click");
+                // Owned by the skin over the main window, so it stacks above both.
+                Assert.IsType<MainFormSkin>(owner);
                 string name = null;
                 bool listen = false;
                 Assert.True(OBTEDORGroupDatabase.GetGroupInfo(group, ref name, ref listen));
@@ -79,8 +82,11 @@ namespace OBTEDOR.Tests
             using (Rig rig = ThreePaired())
             {
                 CreateGroup(rig, 1, 3);
+                bool textsWhole = false;
                 Rig.OnDialog<SettingsForm>(settings =>
                 {
+                    textsWhole = settings.Owner is MainFormSkin && settings.Controls.OfType<Label>().All(l =>
+                        l.Height >= TextRenderer.MeasureText(l.Text, l.Font, new System.Drawing.Size(l.Width, 0), TextFormatFlags.WordBreak).Height);
                     Rig.OnDialog<DeletePairedDeviceForm>(remove =>
                     {
                         foreach (DeleteDeviceItem row in Rig.Rows((Control)Rig.Field(remove, "deleteDeviceControl1"), "DeleteDevicePanel").Cast<DeleteDeviceItem>())
@@ -91,6 +97,7 @@ namespace OBTEDOR.Tests
                     settings.Close();
                 });
                 Rig.Call(rig.Form, "pictureBoxSettings_Click");
+                Assert.True(textsWhole);
 
                 uint paired = 0, listening = 0, connected = 0;
                 CUHandler.GlobalCUObj.CuObject.GetPairedSpeaker(ref paired, ref listening, ref connected);

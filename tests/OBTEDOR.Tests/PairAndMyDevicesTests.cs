@@ -58,7 +58,16 @@ namespace OBTEDOR.Tests
                 string picture = Rig.PicturesFolder + "/66-77-88.png";
                 Rig.Until(() => File.Exists(picture));
                 Assert.Equal(File.ReadAllBytes(Rig.Picture), File.ReadAllBytes(picture));
+                Rig.Until(() => ShowsThePicture(rig.MyRows.Single()));
             }
+            using (Rig rig = Rig.Start())
+                Assert.True(ShowsThePicture(rig.MyRows.Single()));
+        }
+
+        static bool ShowsThePicture(MyDeviceItem row)
+        {
+            System.Drawing.Bitmap image = ((PictureBox)Rig.Field(row, "pictureBoxAudioDevice")).Image as System.Drawing.Bitmap;
+            return image != null && image.Width == 3 && image.GetPixel(0, 0).ToArgb() == System.Drawing.Color.Red.ToArgb();
         }
 
         [Fact]

@@ -46,7 +46,13 @@ namespace OBTEDOR.Tests
 
         public static void Hardware(params string[] lines)
         {
-            File.WriteAllBytes(Picture, Enumerable.Range(0, 77).Select(i => (byte)(i * 7)).ToArray());
+            // The speaker's picture: a small PNG of one colour.
+            using (System.Drawing.Bitmap picture = new System.Drawing.Bitmap(3, 2))
+            {
+                using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(picture))
+                    g.Clear(System.Drawing.Color.Red);
+                picture.Save(Picture, System.Drawing.Imaging.ImageFormat.Png);
+            }
             File.WriteAllLines(HardwareFile, lines.Select(l => l == Kitchen ? l + Picture : l));
             Environment.SetEnvironmentVariable("OBTEDOR_HARDWARE", HardwareFile);
         }
@@ -84,12 +90,12 @@ namespace OBTEDOR.Tests
         }
 
         /// <summary>Runs the message loop until the condition holds; fails after the timeout.</summary>
-        public static void Until(Func<bool> condition, int seconds = 20)
+        public static void Until(Func<bool> condition, int seconds = 20, [System.Runtime.CompilerServices.CallerLineNumber] int line = 0)
         {
             DateTime end = DateTime.Now.AddSeconds(seconds);
             while (!condition())
             {
-                Assert.True(DateTime.Now < end, "timed out");
+                Assert.True(DateTime.Now < end, "timed out waiting at line " + line);
                 Application.DoEvents();
                 Thread.Sleep(10);
             }
@@ -114,7 +120,10 @@ namespace OBTEDOR.Tests
 
         public static object Field(object target, string name)
         {
-            return target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+            Type type = target.GetType();
+            while (type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public) == null)
+                type = type.BaseType;
+            return type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
         }
 
         public static object Call(object target, string name, params object[] args)

@@ -53,10 +53,21 @@ namespace OBTEDOR.Tests
             Rig.ClearData();
             Rig.Hardware(Rig.Dongle());
             OBTEDORSettings.DontShowWelcomeMessage = false;
-            bool shown = false;
-            Rig.OnDialog<WelcomeForm>(w => { shown = true; Rig.Call(w, "pictureBoxCheckboxDontShow_Click"); w.Close(); });
+            bool shown = false, wholeMessage = false;
+            Rig.OnDialog<WelcomeForm>(w =>
+            {
+                // The message shows all its lines, with the "do not show" choice under it.
+                MyRichTextBox note = (MyRichTextBox)Rig.Field(w, "DescriptionNote");
+                int lines = note.GetLineFromCharIndex(note.TextLength) + 1;
+                wholeMessage = lines > 1 && note.Height >= lines * TextRenderer.MeasureText(" ", note.Font).Height
+                    && ((Control)Rig.Field(w, "pictureBoxCheckboxDontShow")).Top >= note.Bottom;
+                shown = true;
+                Rig.Call(w, "pictureBoxCheckboxDontShow_Click");
+                w.Close();
+            });
             using (Rig rig = Rig.Start())
                 Rig.Until(() => shown);
+            Assert.True(wholeMessage);
             Assert.True(OBTEDORSettings.DontShowWelcomeMessage);
             using (Rig rig = Rig.Start())
             {

@@ -55,6 +55,10 @@ namespace OBTEDOR.Tests
                 Rig.Call(rig.Form, "disableNotificationToolStripMenuItem_Click");
                 Rig.Until(() => rig.Detected.Length == 1);
 
+                rig.Form.Hide();
+                Rig.Call(rig.Form, "launchManagerToolStripMenuItem_Click");
+                Rig.Until(() => rig.Form.Visible, 5);
+
                 Rig.OnDialog<DisableHPWirelessAudioAlert>(f => f.DialogResult = DialogResult.OK);
                 Rig.Call(rig.Form, "disableManagerToolStripMenuItem_Click");
                 Assert.True(OBTEDORSettings.DisableWirelessAudioManager);
@@ -70,8 +74,12 @@ namespace OBTEDOR.Tests
             {
                 Assert.True(rig.Form.disableNotificationToolStripMenuItem.Checked);
                 CUUsbWrapper dongle = CUHandler.GlobalCUObj.CuObject;
+                // The tray icon goes with the window: one left to the finalizer keeps Mono from ending.
+                bool trayIconGone = false;
+                ((NotifyIcon)Rig.Field(rig.Form, "notifyIconOBTEDOR")).Disposed += delegate { trayIconGone = true; };
                 Rig.Call(rig.Form, "quitToolStripMenuItem_Click");
                 Assert.True(rig.Form.IsDisposed);
+                Assert.True(trayIconGone);
                 Assert.Equal(0u, dongle.DevHandle);
             }
         }
@@ -89,6 +97,8 @@ namespace OBTEDOR.Tests
                 AssistantMasterDevicesControl assistant = (AssistantMasterDevicesControl)Rig.Field(rig.Form, "assistantMasterDevicesControl1");
                 rig.Form.InvokeAssistantPanel();
                 Assert.True(assistant.Visible);
+                // Its window sits in the main window's (Mono reads the place off the X server).
+                Assert.Equal(rig.Form.PointToScreen(assistant.Location), assistant.PointToScreen(System.Drawing.Point.Empty));
                 Rig.Call(assistant, "labelNextAssistantButton_Click");
                 Rig.Call(assistant, "labelNextAssistantButton_Click");
                 Assert.Equal(17, Page(rig));
@@ -113,6 +123,7 @@ namespace OBTEDOR.Tests
 
                 Rig.Call(assistant, "labelDoneAssistantButton_Click");
                 rig.Form.InvokeAssistantPanel();
+                Assert.Equal(assistant.PointToScreen(assistant.assistantPageOneControlPairedDevice.Location), assistant.assistantPageOneControlPairedDevice.PointToScreen(System.Drawing.Point.Empty));
                 AssitantDetectedItem row = Rig.Rows(assistant.assistantPageOneControlPairedDevice, "AssistantDevicesPanelPairedDevice").Cast<AssitantDetectedItem>().Single();
                 Rig.Call(row, "pictureBoxAddRemove_Click");
                 Assert.True(assistant.labelNextAssistantButton.Enabled);
