@@ -525,7 +525,8 @@ namespace OBTEDOR
         // then if the mouse is clicked on it, the form hides and a message asking the assistant to show is broadcast.
         private void richTextBoxUnSuccessfulPairingMsg_MouseClick(object sender, MouseEventArgs e)
         {
-            // The form is hidden before the broadcast is posted, so the assistant appears without
+            // The form is closed (hidden as a modal form; a plain hide leaves the main window
+            // disabled under Mono) before the broadcast is posted, so the assistant appears without
             // the dialog over it. PostMessage queues the message and returns without waiting.
             MouseEventArgs m = (MouseEventArgs)e;
             if (StringResourceInfo.twoLetterISOName.ToLower().Equals("ru"))
@@ -537,7 +538,7 @@ namespace OBTEDOR
                 {
                     if ((m.X >= LinkStart.X) && (m.X <= 175))
                     {
-                        this.Hide();
+                        this.Close();
                         IntPtr result = Program.PostMessage((IntPtr)HWND_BROADCAST, Program.WM_SHOWASSISTANT, IntPtr.Zero, IntPtr.Zero);
 
                         HideCaret(richTextBoxUnSuccessfulPairingMsg.Handle);
@@ -549,7 +550,7 @@ namespace OBTEDOR
                 {
                     if ((m.X >= LinkStart.X) && (m.X <= LinkEnd.X)) 
                     {
-                        this.Hide();
+                        this.Close();
                         IntPtr result = Program.PostMessage((IntPtr)HWND_BROADCAST, Program.WM_SHOWASSISTANT, IntPtr.Zero, IntPtr.Zero);
 
                         HideCaret(richTextBoxUnSuccessfulPairingMsg.Handle);
@@ -561,7 +562,7 @@ namespace OBTEDOR
             {
                 if ((m.X <= LinkEnd.X) && (m.X >= LinkStart.X) && (m.Y >= LinkStart.Y) && ((m.Y <= LinkStart.Y + 15)))
                 {
-                    this.Hide();
+                    this.Close();
                     IntPtr result = Program.PostMessage((IntPtr)HWND_BROADCAST, Program.WM_SHOWASSISTANT, IntPtr.Zero, IntPtr.Zero);
 
                     HideCaret(richTextBoxUnSuccessfulPairingMsg.Handle);

@@ -76,7 +76,19 @@ namespace OBTEDOR.Tests
             using (Rig rig = Rig.Start(Rig.Dongle(Rig.Garden)))
             {
                 Rig.Until(() => rig.Detected.Length == 1);
-                Assert.Equal(2u, rig.Pair(2));
+                // Through the pair icon's dialog; the not-paired page's link (at the message's
+                // start, as the text holds no link) closes it and has the main window show the assistant.
+                bool notPaired = false;
+                Rig.OnDialog<DevicePairingForm>(f =>
+                {
+                    Rig.Call(f, "buttonPair_Click");
+                    Rig.Until(() => !f.pairingInitiated);
+                    notPaired = !f.ParingSuccess;
+                    Rig.Call(f, "richTextBoxUnSuccessfulPairingMsg_MouseClick", null, new MouseEventArgs(MouseButtons.Left, 1, 0, 5, 0));
+                });
+                rig.Form.OnPairEventHandler(2);
+                Assert.True(notPaired);
+                Rig.Until(() => ((Control)Rig.Field(rig.Form, "assistantMasterDevicesControl1")).Visible, 5);
                 Assert.False(Rig.Paired(2));
                 Assert.True(rig.Form.myDevicesControl.IsDeviceListEmpty());
                 Assert.Equal(new[] { "Garden" }, rig.Detected);
