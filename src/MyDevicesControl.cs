@@ -42,8 +42,9 @@ namespace OBTEDOR
         {
             MyDeviceItem row = FindRow(isGroup ? (int)subItem.groupId : subItem.deviceId, isGroup);
             bool newRow = row == null;
-            // Checked before a new row loads the picture, as the file may arrive meanwhile.
-            bool pictureThere = subItem.ImageName != null && File.Exists(subItem.ImageName);
+            // Checked before a new row loads the picture, as the file may arrive meanwhile; a row
+            // that shows its picture already is not checked again.
+            bool pictureArrived = !rowsWithPicture.Contains(row) && subItem.ImageName != null && File.Exists(subItem.ImageName);
             if (newRow)
             {
                 row = new MyDeviceItem(subItem, this);
@@ -60,7 +61,7 @@ namespace OBTEDOR
             }
             // Link updates come often: a row's picture is loaded again only once, when its file has
             // arrived (a new row loads it itself).
-            if (!rowsWithPicture.Contains(row) && pictureThere)
+            if (pictureArrived)
             {
                 if (!newRow)
                     row.SetDeviceImage(subItem);

@@ -120,10 +120,10 @@ namespace OBTEDOR.Tests
 
         public static object Field(object target, string name)
         {
-            Type type = target.GetType();
-            while (type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public) == null)
-                type = type.BaseType;
-            return type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+            FieldInfo field = null;
+            for (Type type = target.GetType(); field == null; type = type.BaseType)
+                field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            return field.GetValue(target);
         }
 
         public static object Call(object target, string name, params object[] args)
