@@ -176,6 +176,10 @@ namespace OBTEDOR
 
         public GlobalSettings globalSettings;
 
+        //The CU thread, the picture timer and the UI thread all reach Device.db; a write that meets an open read
+        //empties the file under Mono, so reads and writes take turns
+        private static readonly object fileLock = new object();
+
         public List<PairedItem> DeviceList = new List<PairedItem>();
 
         public int Find(uint slot)
@@ -188,6 +192,7 @@ namespace OBTEDOR
             try
             {
                 XmlSerializer serializer = new XmlSerializer(typeof(PairedTable));
+                lock (fileLock)
                 using (TextWriter textWriter = new StreamWriter(filename))
                 {
                     serializer.Serialize(textWriter, item);
@@ -205,6 +210,7 @@ namespace OBTEDOR
             try
             {
                 XmlSerializer deserializer = new XmlSerializer(typeof(PairedTable));
+                lock (fileLock)
                 using (TextReader textReader = new StreamReader(filename))
                 {
                     return (PairedTable)deserializer.Deserialize(textReader);

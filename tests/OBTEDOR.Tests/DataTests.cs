@@ -106,6 +106,28 @@ namespace OBTEDOR.Tests
         }
 
         [Fact]
+        public void Database_ReadsAndWritesFromTwoThreadsAtOnceKeepEveryRecord()
+        {
+            OBTEDORDatabase.UpdatePairedDevice(Speaker(1, true), Info(0x01), true);
+            OBTEDORDatabase.UpdatePairedDevice(Speaker(2, true), Info(CUUsbWrapper.MU_STATUS_MICROPHONE), true);
+            System.Threading.Thread reader = new System.Threading.Thread(() =>
+            {
+                for (int i = 0; i < 300; i++)
+                {
+                    OBTEDORDatabase.IfMUWithMicConnected();
+                }
+            });
+            reader.Start();
+            for (int i = 0; i < 300; i++)
+            {
+                OBTEDORDatabase.UpdateListenState(1, i % 2 == 0);
+            }
+            reader.Join();
+            Assert.True(Rig.Paired(1));
+            Assert.True(Rig.Paired(2));
+        }
+
+        [Fact]
         public void Strings_AreReadThroughStringResourceInfo()
         {
             Assert.Equal("Cancel", StringResourceInfo.myResource.GetString("FormButtonLabelCancel", StringResourceInfo.myCultureInfo));
