@@ -110,6 +110,9 @@ namespace OBTEDOR
             // The direct parent must be OBTEDORMainForm; otherwise this cast throws
             // InvalidCastException.
             OBTEDORMainForm form = (OBTEDORMainForm)this.Parent;
+            // Reading Handle makes the title's window, as Windows does when asked for a line: Mono
+            // wraps the text, and so counts its lines in TextChanged, only once the window is made.
+            IntPtr titleHandle = AssistanceText.Handle;
 
             // Paired devices take precedence over detected ones. With both lists empty, page P is
             // shown.

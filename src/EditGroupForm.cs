@@ -283,6 +283,8 @@ namespace OBTEDOR
 			// Rows stack downward from y = 40, each 14 px below the previous one. A 28 px title
 			// puts the message at y = 82.
 			int num2 = 40 + this.labelTitleText.Height + 14;
+			// Mono wraps an AutoSize label at its minimum width, Windows at its maximum one.
+			this.labelMessage.MinimumSize = new Size(this.labelMessage.MaximumSize.Width, 0);
 			this.labelMessage.Text = StringResourceInfo.myResource.GetString("GroupFormMessage", StringResourceInfo.myCultureInfo);
 			this.labelMessage.Location = new Point(40, num2);
 			location = this.labelMessage.Location;

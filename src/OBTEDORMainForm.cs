@@ -190,6 +190,11 @@ namespace OBTEDOR
             labelSettingsTooltip.Text = StringResourceInfo.myResource.GetString("SettingsFormTitle", StringResourceInfo.myCultureInfo);
             toolTipCreateGroupIconLabel.Text = StringResourceInfo.myResource.GetString("GroupFormButtonLabelCreateGroup", StringResourceInfo.myCultureInfo);
             toolTipAssistantIconLabel.Text = StringResourceInfo.myResource.GetString("ToolTipWirelessAudioAssistantIcon", StringResourceInfo.myCultureInfo);
+            // Mono wraps an AutoSize label at its minimum width; a tooltip's minimum is widened to its one line.
+            foreach (Label tooltip in new Label[] { labelSettingsTooltip, toolTipCreateGroupIconLabel, toolTipAssistantIconLabel })
+            {
+                tooltip.MinimumSize = new Size(Math.Max(tooltip.MinimumSize.Width, TextRenderer.MeasureText(tooltip.Text, tooltip.Font).Width), tooltip.MinimumSize.Height);
+            }
 
             quitToolStripMenuItem.Text = StringResourceInfo.myResource.GetString("ToolTipRightClickWirelessAudioIconLineFour", StringResourceInfo.myCultureInfo);
             // On Windows 8, a stored radio state of 1 overrides the saved setting and starts the

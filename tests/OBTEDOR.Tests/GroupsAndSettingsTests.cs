@@ -59,10 +59,13 @@ namespace OBTEDOR.Tests
                 Assert.Equal(2, rig.MyRows.Length);
 
                 Form owner = null;
-                Rig.OnDialog<EditGroupForm>(f => { owner = f.Owner; f.labelTitleText.Text = "Upstairs"; Rig.Call(f, "SaveGroup_Click"); });
+                Label message = null;
+                Rig.OnDialog<EditGroupForm>(f => { owner = f.Owner; message = (Label)Rig.Field(f, "labelMessage"); f.labelTitleText.Text = "Upstairs"; Rig.Call(f, "SaveGroup_Click"); });
                 Rig.Call(GroupRow(rig), "pictureBoxEditDevice_Click");
                 // Owned by the skin over the main window, so it stacks above both.
                 Assert.IsType<MainFormSkin>(owner);
+                // Its message is wrapped whole, not cut to one line.
+                Assert.True(message.Height >= TextRenderer.MeasureText(message.Text, message.Font, new System.Drawing.Size(message.MaximumSize.Width, 0), TextFormatFlags.WordBreak).Height);
                 string name = null;
                 bool listen = false;
                 Assert.True(OBTEDORGroupDatabase.GetGroupInfo(group, ref name, ref listen));

@@ -97,6 +97,9 @@ namespace OBTEDOR.Tests
                 AssistantMasterDevicesControl assistant = (AssistantMasterDevicesControl)Rig.Field(rig.Form, "assistantMasterDevicesControl1");
                 rig.Form.InvokeAssistantPanel();
                 Assert.True(assistant.Visible);
+                // The first page's title is wrapped, not cut to its last line.
+                Control title = (Control)Rig.Field(assistant, "AssistanceText");
+                Assert.True(title.Height > 2 * title.Font.Height);
                 // Its window sits in the main window's (Mono reads the place off the X server).
                 Assert.Equal(rig.Form.PointToScreen(assistant.Location), assistant.PointToScreen(System.Drawing.Point.Empty));
                 Rig.Call(assistant, "labelNextAssistantButton_Click");
@@ -131,6 +134,25 @@ namespace OBTEDOR.Tests
                 {
                     Rig.Call(assistant, "labelNextAssistantButton_Click");
                     Assert.Equal(page, Page(rig));
+                }
+            }
+        }
+
+        [Fact]
+        public void MainWindow_TooltipsShowOnOneLineAboveTheIcons()
+        {
+            using (Rig rig = Rig.Start(Rig.Dongle()))
+            {
+                string[] icons = { "pictureBoxSettings", "pictureBoxShield", "CreateGroup" };
+                string[] tooltips = { "labelSettingsTooltip", "toolTipAssistantIconLabel", "toolTipCreateGroupIconLabel" };
+                for (int i = 0; i < icons.Length; i++)
+                {
+                    Rig.Call(rig.Form, icons[i] + "_MouseHover", null, EventArgs.Empty);
+                    Label tooltip = (Label)Rig.Field(rig.Form, tooltips[i]);
+                    Assert.True(tooltip.Visible);
+                    // One line high and clear of every icon, so a click on an icon reaches it.
+                    Assert.Equal(tooltip.MinimumSize.Height, tooltip.Height);
+                    Assert.DoesNotContain(icons, icon => ((Control)Rig.Field(rig.Form, icon)).Bounds.IntersectsWith(tooltip.Bounds));
                 }
             }
         }
