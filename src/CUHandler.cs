@@ -207,9 +207,12 @@ namespace OBTEDOR
                         return 2;
                     }
 
-                    // Start the CU thread
-                    CUThread = new Thread(new ThreadStart(CUStatusHandler));
-                    CUThread.Start();
+                    // Start the CU thread; on Windows 8 the one that CUStopDevice leaves running is used again
+                    if (!OBTEDORSettings.isWindows8 || CUThread == null || !CUThread.IsAlive)
+                    {
+                        CUThread = new Thread(new ThreadStart(CUStatusHandler));
+                        CUThread.Start();
+                    }
 
                     // Got Default
                     if (ListenOn == true)
@@ -292,9 +295,12 @@ namespace OBTEDOR
                         return 2;
                     }
 
-                    // Start the CU thread
-                    CUThread = new Thread(new ThreadStart(CUStatusHandler));
-                    CUThread.Start();
+                    // Start the CU thread; on Windows 8 the one that CUStopDevice leaves running is used again
+                    if (!OBTEDORSettings.isWindows8 || CUThread == null || !CUThread.IsAlive)
+                    {
+                        CUThread = new Thread(new ThreadStart(CUStatusHandler));
+                        CUThread.Start();
+                    }
 
                     //set variable, but doesn't enable default speaker
                     bToSetDefaultSpeaker = ListenOn;
@@ -353,7 +359,7 @@ namespace OBTEDOR
                 if (!OBTEDORSettings.isWindows8)
                 {
                     // On Windows 8 the worker thread is not aborted here; it keeps running after
-                    // the device is closed.
+                    // the device is closed, and the next start uses it again.
                     if (CUThread != null) CUThread.Abort();
                 }
                 // Close the Device [HANDLE]
@@ -560,9 +566,9 @@ namespace OBTEDOR
                 {
                     Debug.e("GetPairedSpeaker failed - exiting\n");
                 }
-                else if ((((UInt64)DIS) & (((UInt32)0x1) << (int)(SpeakerId - 1))) == 0)
+                else if ((((UInt64)DS) & (((UInt32)0x1) << (int)(SpeakerId - 1))) == 0)
                 {
-                    Debug.e(string.Format("Speaker not active, ActiveStatus: {0}\n", DIS));
+                    Debug.e(string.Format("Speaker not active, ActiveStatus: {0}\n", DS));
                 }
                 else
                 {
@@ -574,9 +580,12 @@ namespace OBTEDOR
             if (QueueRequest)
             {
                 Debug.i("Queueing up\n");
-                // The queue is filled outside the lock while the worker dequeues, and Queue<T> is
-                // not thread-safe.
-                GetImageQueue.Enqueue(new GetImage(SpeakerId, ImageName));
+                // The queue is filled outside lockThis while the worker dequeues; Queue<T> is not
+                // thread-safe, so both take the queue's own lock.
+                lock (GetImageQueue)
+                {
+                    GetImageQueue.Enqueue(new GetImage(SpeakerId, ImageName));
+                }
                 Debug.i(string.Format("[CUHandler] Queue Count = {0}", GetImageQueue.Count));
 
                 lock (lockThis)
@@ -1209,7 +1218,11 @@ namespace OBTEDOR
                                 Debug.i(string.Format("[CUHandler] Dequeue Start, Count = {0}", GetImageQueue.Count));
                                 if (GetImageQueue.Count > 0)
                                 {
-                                    GetImage GI = GetImageQueue.Dequeue();
+                                    GetImage GI;
+                                    lock (GetImageQueue)
+                                    {
+                                        GI = GetImageQueue.Dequeue();
+                                    }
                                     Debug.i(string.Format("[CUHandler] Dequeue Ended, Count = {0}", GetImageQueue.Count));
                                     if (GI.SpeakerId != 0)
                                     {
@@ -1217,10 +1230,11 @@ namespace OBTEDOR
                                         GetImageName = GI.ImageName;
                                         // The 10 s timer posts CU_LINK_UPDATE, which both fetch
                                         // loops in CUGetMUImage treat as the signal to give up;
-                                        // the handler is attached each time an item is dequeued,
-                                        // so handlers pile up on the shared static timer.
+                                        // the handler is attached once on the shared static timer,
+                                        // which is stopped when the fetch ends.
                                         GetImageTimer.Start();
                                         Debug.i("[CUHandler] Timer OK");
+                                        GetImageTimer.Elapsed -= new ElapsedEventHandler(GetImageTimer_Elapsed);
                                         GetImageTimer.Elapsed += new ElapsedEventHandler(GetImageTimer_Elapsed);
 
                                         // Reasserted after the previous download may have left
@@ -1229,7 +1243,9 @@ namespace OBTEDOR
                                         CUEvent = CU_GET_IMAGE;
 
                                         Debug.i(string.Format("Getting {0} for SpeakerId: {1}\n", GetImageName, GetImageSpeakerId));
-                                        if (CUGetMUImage(GetImageSpeakerId, GetImageName) == 1)
+                                        uint fetched = CUGetMUImage(GetImageSpeakerId, GetImageName);
+                                        GetImageTimer.Stop();
+                                        if (fetched == 1)
                                         {
                                             lock (lockThis)
                                             {
@@ -1269,10 +1285,10 @@ namespace OBTEDOR
                                     // Identify Newly Paired Device
                                     CuObject.GetPairedSpeaker(ref PS, ref ActiveStatus, ref DeviceStreamInfo);
                                     // PairedDevices holds the paired bitmask captured in CUPair;
-                                    // this test is nonzero only when a bit set there is now clear
+                                    // this test is nonzero only when a bit clear there is now set
                                     // in PS, and in that case the pair callback is raised with
                                     // result 1 before PairStatus is polled.
-                                    if (((PairedDevices ^ PS) & ~PS) != 0)
+                                    if (((PairedDevices ^ PS) & PS) != 0)
                                     {
                                         CUPairStatusCallback(CU_PAIR, 1);
                                         break;

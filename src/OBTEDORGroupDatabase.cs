@@ -47,17 +47,21 @@ namespace OBTEDOR
         #endregion
 
         #region New Group API
-        //Return new group ID, a random unique group ID in the range 0 to 31
+        //Return new group ID, a random unique group ID in the range 0 to 31, or -1 when none is free or the file is not written
         public static int AddGroup(string Name, bool listen)
         {
             // Every call re-reads the file first, so changes saved by the other application are
-            // seen; the in-memory Table is only a cache of the last read.
-            Table = GroupTable.Read(filename);
+            // seen; the in-memory Table is only a cache of the last read, used while the file
+            // cannot be read.
+            Table = GroupTable.Read(filename) ?? Table;
             //Generate a unique group ID
             int n = 0;
             bool bUnique = false;
-            // Picks random IDs 0-31 until one is unused. With 32 groups already stored no ID is
-            // free and this loop never ends.
+            if (Table.GroupList.Count >= 32)
+            {
+                return -1;
+            }
+            // Picks random IDs 0-31 until one is unused.
             do
             {
                 n = Rand.Next(32);
@@ -75,14 +79,17 @@ namespace OBTEDOR
             } while (bUnique);
 
             Table.GroupList.Add(new GroupTable.GroupItem(n, Name, listen));
-            GroupTable.Write(Table, filename);
+            if (!GroupTable.Write(Table, filename))
+            {
+                return -1;
+            }
             
             return n;
         }
 
         public static void RemoveGroup(int groupID)
         {
-            Table = GroupTable.Read(filename);
+            Table = GroupTable.Read(filename) ?? Table;
             Table.GroupList.RemoveAll(
                 delegate(GroupTable.GroupItem g) {
                     return (g.GroupID == groupID);
@@ -94,7 +101,7 @@ namespace OBTEDOR
 
         public static bool UpdateGroup(int groupId, string name, bool listen)
         {
-            Table = GroupTable.Read(filename);
+            Table = GroupTable.Read(filename) ?? Table;
             for (int i = 0; i < Table.GroupList.Count; i++)
             {
                 if (groupId == Table.GroupList[i].GroupID)
@@ -105,8 +112,7 @@ namespace OBTEDOR
                     // GroupItem is a struct, so G is a copy and must be stored back into the list
                     // for the name and listen changes to be kept.
                     Table.GroupList[i] = G;
-                    GroupTable.Write(Table, filename);
-                    return true;
+                    return GroupTable.Write(Table, filename);
                 }
             }
 
@@ -115,22 +121,20 @@ namespace OBTEDOR
 
         public static bool UpdateGroupDevice(int groupId, uint deviceId, bool Add)
         {
-            Table = GroupTable.Read(filename);
+            Table = GroupTable.Read(filename) ?? Table;
             for (int i = 0; i < Table.GroupList.Count; i++)
             {
                 if (groupId == Table.GroupList[i].GroupID)
                 {
                     GroupTable.GroupItem G = Table.GroupList[i];
                     // Device IDs are 1-based (1 to 32) and map to DevIdList[deviceId - 1]. An
-                    // out-of-range ID leaves the bits unchanged but the file is still written and
-                    // true returned.
+                    // out-of-range ID leaves the bits unchanged but the file is still written.
                     if ((deviceId <= 32) && (deviceId > 0 ))
                     {
                         G.DevIdList[deviceId - 1] = Add;
                     }
                     Table.GroupList[i] = G;
-                    GroupTable.Write(Table, filename);
-                    return true;
+                    return GroupTable.Write(Table, filename);
                 }
             }
             return false;
@@ -139,7 +143,7 @@ namespace OBTEDOR
         public static bool RemoveDevice(uint deviceId, ref UInt32 groupID, ref uint lastDeviceId)
         {
             bool found = false;
-            Table = GroupTable.Read(filename);
+            Table = GroupTable.Read(filename) ?? Table;
             foreach (GroupTable.GroupItem G in Table.GroupList)
             {
                 // No range check here: deviceId 0 wraps to uint.MaxValue and any ID above 32 falls
@@ -194,8 +198,7 @@ namespace OBTEDOR
                             Table.GroupList[i] = G;
                         }
 
-                        GroupTable.Write(Table, filename);
-                        return true;
+                        return GroupTable.Write(Table, filename);
                     }
                 }
             }
@@ -204,7 +207,7 @@ namespace OBTEDOR
 
         public static bool GetGroupDeviceList(int groupId, ref bool[] DeviceList)
         {
-            Table = GroupTable.Read(filename);
+            Table = GroupTable.Read(filename) ?? Table;
             for (int i = 0; i < Table.GroupList.Count; i++)
             {
                 if (groupId == Table.GroupList[i].GroupID)
@@ -221,7 +224,7 @@ namespace OBTEDOR
 
         public static bool IsDeviceInGroup(uint deviceId)
         {
-            Table = GroupTable.Read(filename);
+            Table = GroupTable.Read(filename) ?? Table;
             foreach (GroupTable.GroupItem G in Table.GroupList)
             {
                 // As in RemoveDevice, deviceId must be 1 to 32 or the array index throws.
@@ -239,7 +242,7 @@ namespace OBTEDOR
         /// </summary>
         public static bool GetGroupInfo(int index, ref string name, ref bool listen, ref int gId)
         {
-            Table = GroupTable.Read(filename);
+            Table = GroupTable.Read(filename) ?? Table;
             if (index<Table.GroupList.Count)
             {
                 name = Table.GroupList[index].GroupName;
@@ -256,7 +259,7 @@ namespace OBTEDOR
         /// </summary>
         public static bool GetGroupInfo(int gId, ref string name, ref bool listen)
         {
-            Table = GroupTable.Read(filename);
+            Table = GroupTable.Read(filename) ?? Table;
             foreach (GroupTable.GroupItem G in Table.GroupList)
             {
                 if (G.GroupID == gId)
@@ -302,29 +305,29 @@ namespace OBTEDOR
         public List<GroupItem> GroupList;
 
         /// <summary>
-        /// Any failure, such as a missing folder or a locked file, is swallowed and the change is
-        /// lost. The default table built in the catch is thrown away.
+        /// Returns false on any failure, such as a missing folder or a locked file; the change is
+        /// then lost.
         /// </summary>
-        public static void Write(GroupTable item, string filename)
+        public static bool Write(GroupTable item, string filename)
         {
             try
             {
                 XmlSerializer serializer = new XmlSerializer(typeof(GroupTable));
-                // The writer is not closed if Serialize throws, which can leave the file handle
-                // open until it is garbage-collected.
-                TextWriter textWriter = new StreamWriter(filename);
-                serializer.Serialize(textWriter, item);
-                textWriter.Close();
+                using (TextWriter textWriter = new StreamWriter(filename))
+                {
+                    serializer.Serialize(textWriter, item);
+                }
 
             }
             catch (Exception)
             {
-                CreateDefaultSettigns();
+                return false;
             }
+            return true;
         }
         /// <summary>
-        /// Never returns null. A missing, locked or unreadable file gives an empty table, so a
-        /// later Write can replace a damaged file with an empty group list.
+        /// A missing file gives an empty table. A locked or unreadable one gives null, so that no
+        /// later Write replaces the stored groups with an empty list.
         /// </summary>
         public static GroupTable Read(string filename)
         {
@@ -333,14 +336,15 @@ namespace OBTEDOR
             try
             {
                 XmlSerializer deserializer = new XmlSerializer(typeof(GroupTable));
-                TextReader textReader = new StreamReader(filename);
-                item = (GroupTable)deserializer.Deserialize(textReader);
-                textReader.Close();
+                using (TextReader textReader = new StreamReader(filename))
+                {
+                    item = (GroupTable)deserializer.Deserialize(textReader);
+                }
                 
             }
             catch (Exception)
             {
-                item = CreateDefaultSettigns();
+                item = File.Exists(filename) ? null : CreateDefaultSettigns();
             }
 
             return item;

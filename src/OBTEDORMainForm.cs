@@ -1300,6 +1300,12 @@ namespace OBTEDOR
                     prop.deviceType = MyDevice.DeviceType.Group;
                     prop.friendlyName = CreateGroup.titleNameTextBox.Text;
                     grpId = OBTEDORGroupDatabase.AddGroup(CreateGroup.titleNameTextBox.Text, true);
+                    // No free group ID, or Group.db not written: the speakers stay as they are.
+                    if (grpId < 0)
+                    {
+                        this.CreateGroup.Image = Properties.Resources.create_group;
+                        return;
+                    }
                     bool listen = false;
                     MyDevice.Signal sig = MyDevice.Signal.green;
                     for (int i = 0; i < CheckedDevCount; i++)

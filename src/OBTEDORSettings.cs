@@ -54,7 +54,7 @@ namespace OBTEDOR
             {
                 settings = FileSettings.Read(FileNamePath);
             }
-            else
+            if (settings == null)
             {
                 settings = new FileSettings();
 
@@ -119,9 +119,9 @@ namespace OBTEDOR
             get
             {
                 // Each getter reloads the file and replaces the cached settings, so changes
-                // written by another process are seen. A following setter writes back that
-                // reloaded copy with one field changed.
-                settings = FileSettings.Read(FileNamePath);
+                // written by another process are seen; a file that cannot be read leaves them as
+                // they are. A following setter writes back that reloaded copy with one field changed.
+                settings = FileSettings.Read(FileNamePath) ?? settings;
                 return settings.globalSettings.dontShowDeletedDevice;
             }
             set
@@ -136,7 +136,7 @@ namespace OBTEDOR
         {
             get
             {
-                settings = FileSettings.Read(FileNamePath);
+                settings = FileSettings.Read(FileNamePath) ?? settings;
                 return settings.globalSettings.dontShowNewDeviceDetected;
             }
             set
@@ -151,7 +151,7 @@ namespace OBTEDOR
         {
             get
             {
-                settings = FileSettings.Read(FileNamePath);
+                settings = FileSettings.Read(FileNamePath) ?? settings;
                 return settings.globalSettings.dontShowNoDevice;
             }
             set
@@ -166,7 +166,7 @@ namespace OBTEDOR
         {
             get
             {
-                settings = FileSettings.Read(FileNamePath);
+                settings = FileSettings.Read(FileNamePath) ?? settings;
                 return settings.globalSettings.dontShowWelcomeMessage;
             }
             set
@@ -182,7 +182,7 @@ namespace OBTEDOR
         {
             get
             {
-                settings = FileSettings.Read(FileNamePath);
+                settings = FileSettings.Read(FileNamePath) ?? settings;
                 return settings.globalSettings.disableWirelessAudioManager;
             }
             set
@@ -215,9 +215,11 @@ namespace OBTEDOR
         {
             if (OBTEDORSettings.isWindows8)
             {
-                RegistryKey onKey = Registry.LocalMachine.OpenSubKey(Win8RadioRegistry, true);
-                onKey.SetValue("RadioState", newValue);
-                onKey.SetValue("PreviousRadioState", newValue);
+                using (RegistryKey onKey = Registry.LocalMachine.OpenSubKey(Win8RadioRegistry, true))
+                {
+                    onKey.SetValue("RadioState", newValue);
+                    onKey.SetValue("PreviousRadioState", newValue);
+                }
             }
         }
 
@@ -227,8 +229,10 @@ namespace OBTEDOR
         /// </summary>
         public static int ReadRadioRegistryKey(string keyName)
         {
-            RegistryKey onKey = Registry.LocalMachine.OpenSubKey(Win8RadioRegistry);
-            return (int)onKey.GetValue(keyName);
+            using (RegistryKey onKey = Registry.LocalMachine.OpenSubKey(Win8RadioRegistry))
+            {
+                return (int)onKey.GetValue(keyName);
+            }
         }
 
     }
@@ -301,17 +305,16 @@ namespace OBTEDOR
             {
                 XmlSerializer serializer = new XmlSerializer(typeof(FileSettings));
 
-                TextReader textReader = new StreamReader(filename);
                 XmlReaderSettings readerSettings = new XmlReaderSettings();
                 // DTDs are prohibited and no resolver is set, so the file cannot pull in external
                 // entities or definitions.
                 readerSettings.DtdProcessing = DtdProcessing.Prohibit;
                 readerSettings.XmlResolver = null;
+                using (TextReader textReader = new StreamReader(filename))
                 using (XmlReader xmlReader = XmlReader.Create(textReader, readerSettings))
                 {
                     item = (FileSettings)serializer.Deserialize(xmlReader);
                 }
-                textReader.Close();
 
                 // A file from any other version is thrown away and replaced by empty defaults.
                 // Hidden devices and notice choices are lost, and the file itself stays unchanged
@@ -324,8 +327,9 @@ namespace OBTEDOR
             }
             catch (Exception)
             {
-                // If the reading or writing of the files fails due to some reason, there is no other recovery available.
-                item = CreateDefaultSettigns();
+                // A missing file reads as defaults; one that cannot be read gives null, so that the
+                // settings in memory are kept and no write replaces the file with defaults.
+                item = File.Exists(filename) ? null : CreateDefaultSettigns();
             }
 
 

@@ -13,7 +13,7 @@ namespace OBTEDOR.Tests
         }
 
         [Fact]
-        public void Settings_DeletedDevicesSurviveAReloadAndAnotherVersionReadsAsDefaults()
+        public void Settings_DeletedDevicesSurviveAReloadAndAnotherVersionReadsAsDefaultsAndADamagedFileLosesNothing()
         {
             OBTEDORSettings.AddDeletedDeviceList(0x1122334455667788UL, "Kitchen");
             FileSettings reloaded = FileSettings.Read(Rig.SettingsFile);
@@ -24,6 +24,45 @@ namespace OBTEDOR.Tests
             FileSettings other = FileSettings.Read(Rig.SettingsFile);
             Assert.Empty(other.deletedDevices);
             Assert.Null(other.globalSettings.version);
+
+            // A file caught half written is not taken for empty settings and written back so.
+            File.WriteAllText(Rig.SettingsFile, "<?xml version=\"1.0\"?><FileSettings>");
+            Assert.False(OBTEDORSettings.DontShowNoDevice);
+            OBTEDORSettings.AddDeletedDeviceList(0x2122334455667788UL, "Garden");
+            Assert.Equal(2, FileSettings.Read(Rig.SettingsFile).deletedDevices.Count);
+        }
+
+        [Fact]
+        public void GroupDatabase_LosesNoGroupToADamagedFileAndHandsOutNoIdItCannotKeep()
+        {
+            string file = Rig.Data + "/Hewlett-Calmelix/IXVEVO Wireless Audio/Group.db";
+            int downstairs = OBTEDORGroupDatabase.AddGroup("Downstairs", true);
+            string whole = File.ReadAllText(file);
+            File.WriteAllText(file, whole.Substring(0, whole.Length / 2));
+            int upstairs = OBTEDORGroupDatabase.AddGroup("Upstairs", true);
+            string name = null;
+            bool listen = false;
+            Assert.True(OBTEDORGroupDatabase.GetGroupInfo(downstairs, ref name, ref listen));
+            Assert.True(OBTEDORGroupDatabase.GetGroupInfo(upstairs, ref name, ref listen));
+
+            // With all 32 IDs taken there is none to give.
+            for (int i = 2; i < 32; i++)
+                Assert.InRange(OBTEDORGroupDatabase.AddGroup("Room " + i, false), 0, 31);
+            System.Threading.Tasks.Task<int> full = System.Threading.Tasks.Task.Run(() => OBTEDORGroupDatabase.AddGroup("One more", false));
+            Assert.True(full.Wait(5000));
+            Assert.Equal(-1, full.Result);
+
+            // Nor when Group.db cannot be written.
+            File.Delete(file);
+            Directory.Delete(Path.GetDirectoryName(file), true);
+            try
+            {
+                Assert.Equal(-1, OBTEDORGroupDatabase.AddGroup("Attic", true));
+            }
+            finally
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(file));
+            }
         }
 
         [Fact]

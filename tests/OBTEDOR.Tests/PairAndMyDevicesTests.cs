@@ -59,6 +59,9 @@ namespace OBTEDOR.Tests
                 Rig.Until(() => File.Exists(picture));
                 Assert.Equal(File.ReadAllBytes(Rig.Picture), File.ReadAllBytes(picture));
                 Rig.Until(() => ShowsThePicture(rig.MyRows.Single()));
+                // The fetch's 10 s time-out ends with the fetch, so it cuts into no later pairing or picture.
+                System.Timers.Timer timeout = (System.Timers.Timer)typeof(CUHandler).GetField("GetImageTimer", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+                Rig.Until(() => !timeout.Enabled, 5);
             }
             using (Rig rig = Rig.Start())
                 Assert.True(ShowsThePicture(rig.MyRows.Single()));
