@@ -112,7 +112,7 @@ namespace OBTEDOR
 		{
 			int index = -1;
 			bool foundItem = false;
-            foreach (MyDeviceItem item in DeleteDevicePanel.Controls)
+            foreach (DeleteDeviceItem item in DeleteDevicePanel.Controls)
 			{
 				index++;
 				if (item.ItemId == deviceId)
@@ -127,14 +127,11 @@ namespace OBTEDOR
 				//Shift up for remaining items
 				for (int i = index; i < DeleteDevicePanel.Controls.Count; i++)
 				{
-					MyDeviceItem tmp = (MyDeviceItem)DeleteDevicePanel.Controls[i];
+					DeleteDeviceItem tmp = (DeleteDeviceItem)DeleteDevicePanel.Controls[i];
 					Point cc = tmp.Location;
-					// Rows below the removed one move up by one row height. A row at y = 0 or
-					// above stays in place.
-					if (cc.Y > 0)
-					{
-						tmp.Location = new Point(0,tmp.Location.Y - tmp.Height);
-					}
+					// Rows below the removed one move up by one row height, also those scrolled
+					// above the top.
+					tmp.Location = new Point(0,tmp.Location.Y - tmp.Height);
 				}
 			}
 			if (DeleteDevicePanel.Controls.Count <= 0)

@@ -398,6 +398,7 @@ namespace OBTEDOR
 
 			e.Graphics.DrawArc(myPen, offset, 0, diam, diam, 180, 90);
 			e.Graphics.DrawArc(myPen, Width - diam - offset, 0, diam, diam, 270, 90);
+			myPen.Dispose();
 		}
 
 		private void buttonClose_Click(object sender, System.EventArgs e)
@@ -422,6 +423,8 @@ namespace OBTEDOR
 				//attempt to remove device group stuff.
 				uint unpairedId = 0;
 				uint pairedId = 0;
+				string groupName = null;
+				bool groupListen = false;
 				// When the group database reports the device, the list rows are keyed by
 				// unpairedId rather than dId.
 				if (OBTEDORGroupDatabase.RemoveDevice(dId, ref unpairedId, ref pairedId))
@@ -429,9 +432,9 @@ namespace OBTEDOR
 					// remove from database
 					OBTEDORDatabase.RemovePairedDevice((uint)dId);
 
-					// A zero pairedId means there is no entry to re-add, so both lists are left
-					// without one.
-					if (pairedId != 0)
+					// A zero pairedId means there is no entry to re-add: the group keeps two or more
+					// devices and its row stays, or it kept none and its row goes with it.
+					if (pairedId != 0 || !OBTEDORGroupDatabase.GetGroupInfo((int)unpairedId, ref groupName, ref groupListen))
 					{
 						Mainform.myDevicesControl.RemoveRow((int)unpairedId, true);
 						Mainform.ToasterPairedDevice.RemoveRow((int)unpairedId, true);

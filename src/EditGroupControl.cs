@@ -222,7 +222,7 @@ namespace OBTEDOR
             int index = -1;
             bool FoundIndex = false;
             // Look for the device among already chosen devices.
-            foreach (MyDeviceItem item in EditGroupPanel.Controls)
+            foreach (MyGroupListItem item in EditGroupPanel.Controls)
             {
                 index++;
                 if (item.ItemId == deviceId)
@@ -235,17 +235,14 @@ namespace OBTEDOR
             // Remove the device from the list and move the following devices up.
             if (FoundIndex)
             {
-                // The rows after the removed one move up by their own height to close the gap.
-                // Rows at Y zero or above the panel's top edge are left in place.
-                EditGroupPanel.Controls.RemoveAt(index);
+                // The rows after the removed one move up by their own height to close the gap,
+                // also those scrolled above the panel's top edge.
+                EditGroupPanel.Controls[index].Dispose();
 
                 for (int i = index; i < EditGroupPanel.Controls.Count; i++)
                 {
-                    MyDeviceItem item = (MyDeviceItem)EditGroupPanel.Controls[i];
-                    if (item.Location.Y > 0)
-                    {
-                        item.Location = new Point(0, item.Location.Y - item.Height);
-                    }
+                    MyGroupListItem item = (MyGroupListItem)EditGroupPanel.Controls[i];
+                    item.Location = new Point(0, item.Location.Y - item.Height);
                 }
             }
 

@@ -436,6 +436,7 @@ namespace OBTEDOR
 			e.Graphics.DrawLine(pen, new Point(base.Width - num2, 0), new Point(base.Width - num2, base.Height));
 			e.Graphics.DrawArc(pen, num2, 0, num, num, 180, 90);
 			e.Graphics.DrawArc(pen, base.Width - num - num2, 0, num, num, 270, 90);
+			pen.Dispose();
 		}
 
 		private void buttonClose_Click(object sender, EventArgs e)
@@ -455,7 +456,7 @@ namespace OBTEDOR
 			{
 				this.Mainform.myDevicesControl.AddRow(this.propList[num], false);
 				this.Mainform.ToasterPairedDevice.AddRow(this.propList[num], false);
-				OBTEDORDatabase.UpdateGroupId((uint)this.propList[num].deviceId, this.GroupProp.groupId);
+				OBTEDORDatabase.UpdateGroupId((uint)this.propList[num].deviceId, 0);
 			}
 			OBTEDORGroupDatabase.RemoveGroup((int)this.GroupProp.groupId);
 			this.Mainform.myDevicesControl.RemoveRow((int)this.GroupProp.groupId, true);
@@ -481,7 +482,7 @@ namespace OBTEDOR
 				this.Mainform.myDevicesControl.AddRow(array2[num], false);
 				this.Mainform.ToasterPairedDevice.AddRow(array2[num], false);
 				OBTEDORGroupDatabase.UpdateGroupDevice((int)this.GroupProp.groupId, (uint)array2[num].deviceId, false);
-				OBTEDORDatabase.UpdateGroupId((uint)array2[num].deviceId, this.GroupProp.groupId);
+				OBTEDORDatabase.UpdateGroupId((uint)array2[num].deviceId, 0);
 			}
 			for (num = 0; num < allCheckedDeviceItems; num++)
 			{
@@ -502,6 +503,7 @@ namespace OBTEDOR
 				{
 					this.Mainform.myDevicesControl.AddRow(array[0], false);
 					this.Mainform.ToasterPairedDevice.AddRow(array[0], false);
+					OBTEDORDatabase.UpdateGroupId((uint)array[0].deviceId, 0);
 				}
 			}
 			OBTEDORGroupDatabase.UpdateGroup((int)this.GroupProp.groupId, this.labelTitleText.Text, this.GroupProp.listen);

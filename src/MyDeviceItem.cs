@@ -467,7 +467,7 @@ namespace OBTEDOR
             MainFormSkin skin = new MainFormSkin(parent);
             skin.Show(parent);
             DialogResult result = form.ShowDialog(skin);
-            skin.Hide();
+            skin.Close();
             // Puts the main form back on top once the overlay is hidden.
             parent.TopMost = true;
             switch (result)
@@ -477,6 +477,7 @@ namespace OBTEDOR
                     this.prop.friendlyName = form.labelTitleText.Text;
                     break;
             }
+            form.Dispose();
             // In right-to-left layout only the vertical position changes. Otherwise the button
             // goes 12 px past the label's new right edge.
             if (Culture.IsRightToLeftCulture())
@@ -512,6 +513,11 @@ namespace OBTEDOR
             // Enter commits the edit.
             if (e.KeyChar == '\r')
             {
+                // A name not edited may show truncated; the name it stands for is kept.
+                if (this.textBoxDeviceName.Text == this.PrevName)
+                {
+                    this.textBoxDeviceName.Text = this.prop.friendlyName;
+                }
                 this.textBoxDeviceName.BackColor = Color.FromArgb(90, 90, 90);
                 // PrevName must hold the new name before focus moves: LostFocus writes PrevName
                 // back into the box.

@@ -200,7 +200,7 @@ namespace OBTEDOR
             SetItemLabel(property.friendlyName);
 
             prop.signal = property.signal;
-            labelDeviceName.Font = new Font("Arial Regular", 16, GraphicsUnit.Pixel);
+            labelDeviceName.Font = new Font("Arial", 16, GraphicsUnit.Pixel);
 
             SetDeviceImage(property);
             // Group rows get a smaller grey label and a grey stored signal. AddRow applies the
@@ -210,7 +210,7 @@ namespace OBTEDOR
                 // Group rows keep the check box image but lose the click handler the designer
                 // attached. A group's check state then changes only through Checked.
                 pictureBoxCheckButton.Click -= new EventHandler(pictureBoxCheckButton_Click);
-                labelDeviceName.Font = new Font("Arial Regular", 14, GraphicsUnit.Pixel);
+                labelDeviceName.Font = new Font("Arial", 14, GraphicsUnit.Pixel);
                 labelDeviceName.ForeColor = Color.FromArgb(102, 102, 102);
                 SetItemLabel(property.groupName, true);
                 prop.signal = MyDevice.Signal.grey;

@@ -297,8 +297,9 @@ namespace OBTEDOR
             int linkLeftMargin = (TOASTER_MODAL_WIDTH / 2) - (labelLinkWAM.Width / 2);
             labelLinkWAM.Location = new Point(linkLeftMargin, labelLinkWAM.Location.Y);
             // The clip region is built from the current Width and Height, so it must follow all
-            // sizing in the constructor.
+            // sizing in the constructor, and again each time rows change the height.
             SetRegion(0);
+            SizeChanged += delegate { SetRegion(0); };
         }
 
         private void PairedDevicesToaster_Paint(object sender, PaintEventArgs e)
@@ -321,6 +322,7 @@ namespace OBTEDOR
             e.Graphics.DrawArc(p, this.Width - diam - Offset, 0, diam, diam, 270, 90);
             e.Graphics.DrawArc(p, this.Width - diam - Offset, this.Height - diam, diam, diam, 0, 90);
             e.Graphics.DrawArc(p, Offset, this.Height - diam, diam, diam, 90, 90);
+            p.Dispose();
             //drawing a 1px Modal border END
         }
 

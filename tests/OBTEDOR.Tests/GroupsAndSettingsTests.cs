@@ -41,12 +41,12 @@ namespace OBTEDOR.Tests
             int group;
             using (Rig rig = ThreePaired())
             {
-                CreateGroup(rig, 1, 3);
+                CreateGroup(rig, 1, 3, 4);
                 group = (int)GroupRow(rig).GroupId;
-                Assert.Equal(new[] { 4 }, rig.MyRows.Where(r => r.ItemType != MyDevice.DeviceType.Group).Select(r => r.ItemId));
+                Assert.Equal(new[] { group }, rig.MyRows.Select(r => (int)r.GroupId));
                 bool[] members = new bool[32];
                 Assert.True(OBTEDORGroupDatabase.GetGroupDeviceList(group, ref members));
-                Assert.Equal(new[] { 0, 2 }, Enumerable.Range(0, 32).Where(i => members[i]));
+                Assert.Equal(new[] { 0, 2, 3 }, Enumerable.Range(0, 32).Where(i => members[i]));
 
                 GroupRow(rig).raisePictureBoxCheckButtonClick();
                 Assert.False(Rig.Stored(1).listen || Rig.Stored(3).listen);
@@ -56,11 +56,18 @@ namespace OBTEDOR.Tests
             using (Rig rig = Rig.Start())
             {
                 Assert.Equal((uint)group, GroupRow(rig).GroupId);
-                Assert.Equal(2, rig.MyRows.Length);
+                Assert.Single(rig.MyRows);
 
                 Form owner = null;
                 Label message = null;
-                Rig.OnDialog<EditGroupForm>(f => { owner = f.Owner; message = (Label)Rig.Field(f, "labelMessage"); f.labelTitleText.Text = "Upstairs"; Rig.Call(f, "SaveGroup_Click"); });
+                Rig.OnDialog<EditGroupForm>(f =>
+                {
+                    owner = f.Owner;
+                    message = (Label)Rig.Field(f, "labelMessage");
+                    f.labelTitleText.Text = "Upstairs";
+                    Rig.Rows((Control)Rig.Field(f, "editGroupControl1"), "EditGroupPanel").Cast<MyGroupListItem>().Single(r => r.ItemId == 4).Checked = false;
+                    Rig.Call(f, "SaveGroup_Click");
+                });
                 Rig.Call(GroupRow(rig), "pictureBoxEditDevice_Click");
                 // Owned by the skin over the main window, so it stacks above both.
                 Assert.IsType<MainFormSkin>(owner);
@@ -71,11 +78,16 @@ namespace OBTEDOR.Tests
                 Assert.True(OBTEDORGroupDatabase.GetGroupInfo(group, ref name, ref listen));
                 Assert.Equal("Upstairs", name);
                 Assert.Equal("Upstairs", GroupRow(rig).prop.friendlyName);
+                // The unchecked speaker leaves the group, in both files.
+                Assert.False(OBTEDORGroupDatabase.IsDeviceInGroup(4));
+                Assert.Equal(0u, Rig.Stored(4).groupId);
+                Assert.Equal(new[] { 4 }, rig.MyRows.Where(r => r.ItemType != MyDevice.DeviceType.Group).Select(r => r.ItemId));
 
                 Rig.OnDialog<EditGroupForm>(f => Rig.Call(f, "DeleteGroup_Click"));
                 Rig.Call(GroupRow(rig), "pictureBoxEditDevice_Click");
                 Assert.Equal(new[] { 1, 3, 4 }, rig.MyRows.Select(r => r.ItemId).OrderBy(i => i));
                 Assert.False(OBTEDORGroupDatabase.IsDeviceInGroup(1));
+                Assert.Equal(0u, Rig.Stored(1).groupId);
             }
         }
 

@@ -117,6 +117,15 @@ namespace OBTEDOR.Tests
                 CUHandler.GlobalCUObj.CuObject.GetPairedSpeaker(ref paired, ref listening, ref connected);
                 Assert.Equal(1u, listening);
 
+                // A long name shows truncated; clicked and entered again unedited, it is kept whole.
+                const string longName = "The den at the end of hall";
+                office.textBoxDeviceName.Text = longName;
+                Rig.Call(office, "textBoxDeviceName_KeyPress", office.textBoxDeviceName, new KeyPressEventArgs('\r'));
+                Assert.NotEqual(longName, office.textBoxDeviceName.Text);
+                Rig.Call(office, "textBoxDeviceName_MouseClick", office.textBoxDeviceName, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                Rig.Call(office, "textBoxDeviceName_KeyPress", office.textBoxDeviceName, new KeyPressEventArgs('\r'));
+                Assert.Equal(longName, Rig.Stored(3).friendlyName);
+
                 office.textBoxDeviceName.Text = "Den";
                 Rig.Call(office, "textBoxDeviceName_KeyPress", office.textBoxDeviceName, new KeyPressEventArgs('\r'));
                 Assert.Equal("Den", Rig.Stored(3).friendlyName);

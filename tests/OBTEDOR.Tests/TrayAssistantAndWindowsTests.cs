@@ -40,6 +40,9 @@ namespace OBTEDOR.Tests
                 rig.Form.Hide();
                 TrayClick(rig);
                 Assert.True(rig.Form.ToasterPairedDevice.Visible);
+                // Its outline follows its height as rows come and go.
+                using (System.Drawing.Graphics g = rig.Form.ToasterPairedDevice.CreateGraphics())
+                    Assert.Equal(rig.Form.ToasterPairedDevice.Height, (int)rig.Form.ToasterPairedDevice.Region.GetBounds(g).Height);
                 ToasterDeviceItem row = Rig.Rows((Control)Rig.Field(rig.Form.ToasterPairedDevice, "pairedDevicesToasterControl1"), "devicesPanel").Cast<ToasterDeviceItem>().Single();
                 Rig.Call(row, "pictureBoxCheckButton_Click");
                 Assert.False(Rig.Stored(1).listen);
