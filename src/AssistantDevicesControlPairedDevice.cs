@@ -241,12 +241,9 @@ namespace OBTEDOR
 				{
 					AssitantDetectedItem tmp = (AssitantDetectedItem)AssistantDevicesPanelPairedDevice.Controls[i];
 					Point cc = tmp.Location;
-					// Rows below the removed one move up by one row height. A row at y = 0 or
-					// above stays in place.
-					if (cc.Y > 0)
-					{
-						tmp.Location = new Point(0, tmp.Location.Y - tmp.Height);
-					}
+					// Rows below the removed one move up by one row height, also those scrolled
+					// above the top.
+					tmp.Location = new Point(0, tmp.Location.Y - tmp.Height);
 				}
 			}
 			// An empty list hides the panel, and AddRow shows it again.

@@ -461,7 +461,8 @@ namespace OBTEDOR
             oOBTEDORMainFormSkin.Opacity = 0.6;
             // The dialog is owned by the overlay, so it stays above the dimmed layer.
             rescan.ShowDialog(oOBTEDORMainFormSkin);
-            oOBTEDORMainFormSkin.Hide();
+            rescan.Dispose();
+            oOBTEDORMainFormSkin.Close();
             this.Focus();
             mainFrm.TopMost = true;
         }

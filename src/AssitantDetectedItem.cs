@@ -223,8 +223,9 @@ namespace OBTEDOR
                 }
                 else
                 {
-                    deleteAlertForm = new DeleteAlertForm(base.Parent.Parent.Parent.Location, base.Parent.Parent.Parent.Size, this.labelDeviceName.Text);
-                    mainForm = (OBTEDORMainForm) base.Parent.Parent.Parent;
+                    // The list sits in the assistant, which sits in the main form.
+                    mainForm = (OBTEDORMainForm) detectedDevices.Parent.Parent;
+                    deleteAlertForm = new DeleteAlertForm(mainForm.Location, mainForm.Size, this.labelDeviceName.Text);
                     skin = new MainFormSkin(mainForm);
                     skin.Show(mainForm);
                     if (deleteAlertForm.ShowDialog(skin) == DialogResult.OK)
@@ -247,7 +248,8 @@ namespace OBTEDOR
                         }));
                     }
                     // Runs whether or not the delete was confirmed.
-                    skin.Hide();
+                    deleteAlertForm.Dispose();
+                    skin.Close();
                     mainForm.TopMost = true;
                 }
             }

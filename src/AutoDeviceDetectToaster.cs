@@ -180,9 +180,11 @@ namespace OBTEDOR
             // image with the stored setting.
             if (this.Visible == true)
             {
-                // Pop up the dialog by fading 
+                // Pop up the dialog by fading; a hover or hold left from the last showing is over
                 this.Opacity = 0;
                 this.fadeIn = true;
+                this.sticky = false;
+                this.waitTimeout = false;
                 this.fadeTimer.Interval = 50;
                 this.fadeTimer.Enabled = true;
 
@@ -208,11 +210,13 @@ namespace OBTEDOR
         private void fadeTimer_Tick(object sender, EventArgs e)
         {
             // This does not return, so the rest of the tick still runs on this last call. The
-            // timer stays off until MouseLeave restarts it.
+            // timer stays off until MouseLeave restarts it, which a fade-in would block, so the
+            // fade-in ends here.
             if (this.sticky == true)
             {
                 this.fadeTimer.Enabled = false;
                 this.Opacity = 1.0;
+                this.fadeIn = false;
             }
 
             if (this.waitTimeout == true)

@@ -251,11 +251,13 @@ namespace OBTEDOR
 
 			if (DialogResult.Cancel == confirmDialog.ShowDialog(skin))
 			{
-				skin.Hide();
+				confirmDialog.Dispose();
+				skin.Close();
 				mainform.TopMost = true;
 				return;
 			}
-			skin.Hide();
+			confirmDialog.Dispose();
+			skin.Close();
             mainform.TopMost = true;
 
 			//add ID to the ignore list

@@ -200,12 +200,8 @@ namespace OBTEDOR
                 {
                     DetectedDeviceItem item = (DetectedDeviceItem)detectedDevicesPanel.Controls[i];
                     // Each later row moves up by its own height, so rows are assumed to be the
-                    // same height. A row already at Y 0 is left in place.
-                    if (item.Location.Y > 0)                        
-                    {
-                        // move this item to top
-                        item.Location = new Point(0, item.Location.Y - item.Height);
-                    }
+                    // same height; rows scrolled above the top move too.
+                    item.Location = new Point(0, item.Location.Y - item.Height);
                 }
             }
 
@@ -297,8 +293,9 @@ namespace OBTEDOR
             // The call blocks until the confirmation closes. Meanwhile the semi-transparent skin
             // covers the main form.
             frmRescan.ShowDialog(frmSkin);
+            frmRescan.Dispose();
 
-            frmSkin.Hide();
+            frmSkin.Close();
             ((OBTEDORMainForm)Parent).TopMost = true;
             pictureBoxDetectPaneBottomRescan.Image = OBTEDOR.Properties.Resources.Rescan;
         }

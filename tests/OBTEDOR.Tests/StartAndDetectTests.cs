@@ -93,6 +93,34 @@ namespace OBTEDOR.Tests
         }
 
         [Fact]
+        public void Detect_ASpeakerLeavingAScrolledListLeavesNoGap()
+        {
+            // Fourteen speakers fill more than the detected pane and the assistant's list show.
+            string[] speakers = Enumerable.Range(1, 14).Select(i => string.Format("speaker {0} | Room {0:00} | Acme | {0:x2}22334455667788 | 200 180 17 | yes | no", i)).ToArray();
+            Rig.ClearData();
+            Rig.Hardware(Rig.Dongle(speakers));
+            using (Rig rig = Rig.Start())
+            {
+                Rig.Until(() => rig.Detected.Length == 14);
+                rig.Form.InvokeAssistantPanel();
+                AssistantMasterDevicesControl assistant = (AssistantMasterDevicesControl)Rig.Field(rig.Form, "assistantMasterDevicesControl1");
+                Panel[] lists = { (Panel)Rig.Field(rig.Form.detectedDevicesControl, "detectedDevicesPanel"), (Panel)Rig.Field(assistant.assistantPageOneControlPairedDevice1, "AssistantDevicesPanelPairedDevice") };
+                foreach (Panel list in lists)
+                    list.AutoScrollPosition = new System.Drawing.Point(0, 1000);
+                Assert.All(lists, list => Assert.True(list.Controls[1].Top < 0));
+
+                Rig.Hardware(Rig.Dongle(speakers.Where((s, i) => i != 1).ToArray()));
+                Rig.Until(() => rig.Detected.Length == 13);
+                foreach (Panel list in lists)
+                {
+                    Assert.Equal(13, list.Controls.Count);
+                    for (int i = 1; i < list.Controls.Count; i++)
+                        Assert.Equal(list.Controls[i - 1].Bottom, list.Controls[i].Top);
+                }
+            }
+        }
+
+        [Fact]
         public void Detect_WithTheWindowHiddenAndNothingPaired_ShowsTheDeviceFoundToaster()
         {
             Rig.ClearData();
@@ -101,6 +129,20 @@ namespace OBTEDOR.Tests
             {
                 Form found = (Form)Rig.Field(rig.Form, "ToasterDeviceFound");
                 Rig.Until(() => found.Visible);
+
+                // Hovered while it fades in and then left, it still fades out.
+                Cursor.Position = new System.Drawing.Point(0, 0);
+                Rig.Call(found, "AutoDeviceDetectToaster_MouseHover", found, System.EventArgs.Empty);
+                Rig.Pump(200);
+                Rig.Call(found, "AutoDeviceDetectToaster_MouseLeave", found, System.EventArgs.Empty);
+                Rig.Until(() => !found.Visible, 10);
+
+                // Closed while hovered and shown again, it fades out too.
+                found.Show();
+                Rig.Call(found, "AutoDeviceDetectToaster_MouseHover", found, System.EventArgs.Empty);
+                Rig.Call(found, "pictureBox2_Click");
+                found.Show();
+                Rig.Until(() => !found.Visible, 10);
             }
         }
     }
