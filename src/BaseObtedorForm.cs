@@ -37,6 +37,7 @@ namespace OBTEDOR
             outline.AddLines(xyz);
 
             this.Region = new Region(outline);
+            outline.Dispose();
         }
 
         protected RoundedButton acceptButton;

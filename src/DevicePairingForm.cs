@@ -196,7 +196,7 @@ namespace OBTEDOR
 
             int msgHeight = labelMessage.Height;
             nextYoffset = nextYoffset + msgHeight + PAIRING_MODAL_TXTBOX_VSPACING;
-            int xCancel = PAIRING_MODAL_WIDTH - PAIRING_MODAL_RMARGIN - labelButtonCancel.Width - PAIRING_MODAL_BUTTON_HSPACING;
+            int xCancel = PAIRING_MODAL_WIDTH - PAIRING_MODAL_RMARGIN - labelButtonCancel.Width;
             int xPair = xCancel - labelButtonPair.Width - PAIRING_MODAL_BUTTON_HSPACING;
             labelButtonCancel.Location = new Point(xCancel, nextYoffset);
             labelButtonPair.Location = new Point(xPair, nextYoffset);
@@ -211,7 +211,11 @@ namespace OBTEDOR
             CUHandler.GlobalCUObj.CUPair(mainform.CurrentPairDevice);
 
             // The interval is 100 ms and each tick turns 10 degrees, so one full turn takes 36
-            // ticks, or 3.6 s.
+            // ticks, or 3.6 s. The timer of an earlier attempt is released first.
+            if (animeTimer != null)
+            {
+                animeTimer.Dispose();
+            }
             animeTimer = new Timer();
             animeTimer.Interval = PAIRING_MODAL_LMARGIN;
             animeTimer.Tick += new EventHandler(OnTimerEvent);
@@ -311,7 +315,7 @@ namespace OBTEDOR
                 pictureBoxStatus.Image = Properties.Resources.unsuccessful;
                 richTextBoxTitle.Clear();
 
-                MyRichTextBox.BuildDisplay(ref richTextBoxTitle, StringResourceInfo.myResource.GetString("DevicePairingFormUnSuccessfulPageTitle", StringResourceInfo.myCultureInfo), "", null, "", ref LinkStart, ref LinkEnd);
+                MyRichTextBox.BuildDisplay(ref richTextBoxTitle, StringResourceInfo.myResource.GetString("DevicePairingFormUnSuccessfulPageTitle", StringResourceInfo.myCultureInfo), "", null, "", ref pt[0], ref pt[1]);
                 richTextBoxTitle.Location = new Point(richTextBoxTitle.Location.X, PAIRING_MODAL_TITLE_Y); // intial title text.
                 labelMessage.Hide();
 
@@ -426,7 +430,10 @@ namespace OBTEDOR
             // Each frame is rotated from the untouched resource, not from the previous frame, so
             // quality does not degrade over many ticks. The previous frame is disposed to release
             // its GDI bitmap every 100 ms.
-            pictureBoxStatus.Image = RotateImage(Properties.Resources.Spinner, angle);
+            using (Image spinner = Properties.Resources.Spinner)
+            {
+                pictureBoxStatus.Image = RotateImage(spinner, angle);
+            }
             if (old != null) old.Dispose();
         }
 
@@ -458,6 +465,7 @@ namespace OBTEDOR
 
             //draw passed in image onto graphics object
             g.DrawImage(image, new PointF(0, 0));
+            g.Dispose();
 
             return rotatedBmp;
         }

@@ -65,8 +65,6 @@ namespace OBTEDOR
         {
             mainform = mf;
             InitializeComponent();
-            // Width and Height here are still those set by InitializeComponent.
-            SetRegion(mf.leftPos);
             centre = mf.Location;
 
             if (Culture.IsRightToLeftCulture())
@@ -79,6 +77,8 @@ namespace OBTEDOR
             {
                 Size = mf.Size;
             }
+            // Built on the size just taken from the main form.
+            SetRegion(mf.leftPos);
         }
 
         protected override void OnLoad(EventArgs e)
@@ -109,6 +109,7 @@ namespace OBTEDOR
             region.AddLines(points);
 
             this.Region = new Region(region);
+            region.Dispose();
         }
 
         private void MainFormSkin_VisibleChanged(object sender, EventArgs e)

@@ -467,7 +467,7 @@ namespace OBTEDOR
             MainFormSkin skin = new MainFormSkin(parent);
             skin.Show(parent);
             DialogResult result = form.ShowDialog(skin);
-            skin.Close();
+            skin.Hide();
             // Puts the main form back on top once the overlay is hidden.
             parent.TopMost = true;
             switch (result)
@@ -477,7 +477,9 @@ namespace OBTEDOR
                     this.prop.friendlyName = form.labelTitleText.Text;
                     break;
             }
+            // Released once the form's name is read; the skin owns the form, so it goes last.
             form.Dispose();
+            skin.Dispose();
             // In right-to-left layout only the vertical position changes. Otherwise the button
             // goes 12 px past the label's new right edge.
             if (Culture.IsRightToLeftCulture())

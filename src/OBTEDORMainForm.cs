@@ -143,7 +143,10 @@ namespace OBTEDOR
             assistantMasterDevicesControl1.Hide();
             detectedDevicesControl.Show();
 
-            panelMyDevicesHeader.CreateGraphics().FillRectangle(ObtedorPaintHelper.clientViewGreyBrush, panelMyDevicesHeader.Bounds);
+            using (Graphics headerGraphics = panelMyDevicesHeader.CreateGraphics())
+            {
+                headerGraphics.FillRectangle(ObtedorPaintHelper.clientViewGreyBrush, panelMyDevicesHeader.Bounds);
+            }
 
             panelMyDevicesHeader.BackColor = ObtedorPaintHelper.clientViewGreyColor;
 
@@ -339,8 +342,8 @@ namespace OBTEDOR
             // Centers the form on its screen's working area. For example, 1920 × 1040 with the 790
             // × 456 form gives left 565, top 292.
             var workingArea = Screen.GetWorkingArea(this.DesktopBounds);
-            int left = workingArea.Width / 2 - this.Width / 2;
-            int top = workingArea.Height / 2 - this.Height / 2;
+            int left = workingArea.X + workingArea.Width / 2 - this.Width / 2;
+            int top = workingArea.Y + workingArea.Height / 2 - this.Height / 2;
             this.Location = new Point(left, top);
             base.OnLoad(e);
 
@@ -856,7 +859,13 @@ namespace OBTEDOR
             // The lines close the path down the left side, across the bottom and up the right
             // side. Together with the arcs this encloses the visible window.
             da.AddLines(s);
+            Region old = this.Region;
             this.Region = new Region(da);
+            da.Dispose();
+            if (old != null)
+            {
+                old.Dispose();
+            }
         }
         #endregion Window Header
 
@@ -933,6 +942,9 @@ namespace OBTEDOR
             frmDevicePairing.ShowDialog(mNewSkin);
             this.TopMost = true;
             mNewSkin.Hide();
+            // The pairing form is kept for the next time; the skin is released.
+            frmDevicePairing.Owner = null;
+            mNewSkin.Dispose();
         }
 
         public void OnPairDevice(uint DeviceId)
@@ -1234,6 +1246,8 @@ namespace OBTEDOR
             SettingsForm mCreate = new SettingsForm(this.Location, this.Size, this);
             mCreate.ShowDialog(mNewSkin);
             mNewSkin.Hide();
+            mCreate.Dispose();
+            mNewSkin.Dispose();
 
             // Overcome Welcome form Top most change
             this.TopMost = true;
@@ -1304,6 +1318,7 @@ namespace OBTEDOR
                     if (grpId < 0)
                     {
                         this.CreateGroup.Image = Properties.Resources.create_group;
+                        mNewSkin.Dispose();
                         return;
                     }
                     bool listen = false;
@@ -1348,6 +1363,8 @@ namespace OBTEDOR
                 }
             }
             this.CreateGroup.Image = Properties.Resources.create_group;
+            // The dialog is read; the skin that owns it is released with it.
+            mNewSkin.Dispose();
         }
         private void quitToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -1450,8 +1467,8 @@ namespace OBTEDOR
             else
             {
                 System.Diagnostics.Trace.WriteLine("[ObtedorMainForm] disableManagerToolStripMenuItem_Click");
-                CUHandler.globalCUObj.CUStartDevice(true);
-                SetNotifyIcon(true);
+                // The icon shows the enabled state only when the device started.
+                SetNotifyIcon(CUHandler.globalCUObj.CUStartDevice(true) == 0);
 
                 OBTEDORSettings.DisableWirelessAudioManager = false;
                 disableNotificationToolStripMenuItem.Enabled = true;

@@ -20,9 +20,10 @@ namespace OBTEDOR
             System.Drawing.Drawing2D.GraphicsPath grPath = new System.Drawing.Drawing2D.GraphicsPath();
             grPath.AddArc(leftPos, 0, RegionCurveSize, RegionCurveSize, 180, 90);
             grPath.AddArc(this.Width - RegionCurveSize, 0, RegionCurveSize, RegionCurveSize, 270, 90);
-            grPath.AddArc(leftPos + this.Width - RegionCurveSize, this.Height - RegionCurveSize, RegionCurveSize, RegionCurveSize, 0, 90);
+            grPath.AddArc(this.Width - RegionCurveSize, this.Height - RegionCurveSize, RegionCurveSize, RegionCurveSize, 0, 90);
             grPath.AddArc(leftPos, this.Height - RegionCurveSize, RegionCurveSize, RegionCurveSize, 90, 90);
             this.Region = new System.Drawing.Region(grPath);
+            grPath.Dispose();
         }
 
         public ObtedorComboBox()

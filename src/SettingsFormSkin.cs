@@ -71,7 +71,13 @@ namespace OBTEDOR
             points[3] = new Point(this.Width, a / 2);
             region.AddLines(points);
 
+            Region old = this.Region;
             this.Region = new Region(region);
+            region.Dispose();
+            if (old != null)
+            {
+                old.Dispose();
+            }
         }
 
         private void MainFormSkin_VisibleChanged(object sender, EventArgs e)

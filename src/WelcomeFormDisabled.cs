@@ -131,6 +131,7 @@ namespace OBTEDOR
 			myPath.AddArc(leftPos + this.Width - curve, this.Height - curve, curve, curve, 0f, 90f);
 			myPath.AddArc(leftPos, this.Height - curve, curve, curve, 90f, 90f);
 			this.Region = new System.Drawing.Region(myPath);
+			myPath.Dispose();
 
 		}
 

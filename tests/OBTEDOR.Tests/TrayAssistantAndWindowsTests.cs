@@ -238,6 +238,10 @@ namespace OBTEDOR.Tests
             using (Rig rig = Rig.Start())
             {
                 Assert.True(rig.Form.RightToLeftLayout);
+                // The skin over the main window takes the outline of the main window's own size.
+                using (MainFormSkin skin = new MainFormSkin(rig.Form))
+                using (System.Drawing.Graphics g = skin.CreateGraphics())
+                    Assert.Equal(skin.Width, (int)skin.Region.GetBounds(g).Right);
                 Form[] dialogs =
                 {
                     new DeleteAlertForm(rig.Form.Location, rig.Form.Size, "Kitchen"),
