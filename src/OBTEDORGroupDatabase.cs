@@ -81,6 +81,8 @@ namespace OBTEDOR
             Table.GroupList.Add(new GroupTable.GroupItem(n, Name, listen));
             if (!GroupTable.Write(Table, filename))
             {
+                // Not kept in the cache either, or a later write would store the group after all.
+                Table.GroupList.RemoveAt(Table.GroupList.Count - 1);
                 return -1;
             }
             
