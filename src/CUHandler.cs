@@ -145,7 +145,7 @@ namespace OBTEDOR
                 // Open the Device [HANDLE]
                 if (All && CuObject.DeviceOpen() == false)
                 {
-                    Debug.e(string.Format("Error: CuObject.DeviceOpen"));
+                    Debug.e("Error: CuObject.DeviceOpen");
                     return 1;
                 }
 
@@ -161,7 +161,7 @@ namespace OBTEDOR
                     // Assuming device opened successful, do Init Stuff - Setup Firmware
                     if (!(CUUniqueIDInitialization()))
                     {
-                        Debug.e(string.Format("Error: CUUniqueIDInitialization"));
+                        Debug.e("Error: CUUniqueIDInitialization");
                         return 2;
                     }
 
@@ -183,7 +183,7 @@ namespace OBTEDOR
                             if (!(CUPairedDatabaseInitialize((uint)DevProp.deviceId, ref info)))
                             {
                                 CUHardwareShutdown();
-                                Debug.e(string.Format("Error: CUPairedDatabaseInitialize"));
+                                Debug.e("Error: CUPairedDatabaseInitialize");
                                 return 2;
                             }
 
@@ -203,7 +203,7 @@ namespace OBTEDOR
 
                     if (!(CUHardwareInitialize(ref SKU)))
                     {
-                        Debug.e(string.Format("Error: CUHardwareInitialize"));
+                        Debug.e("Error: CUHardwareInitialize");
                         return 2;
                     }
 
@@ -236,7 +236,7 @@ namespace OBTEDOR
                 // Open the Device [HANDLE]
                 if (All && CuObject.DeviceOpen() == false)
                 {
-                    Debug.e(string.Format("Error: CuObject.DeviceOpen"));
+                    Debug.e("Error: CuObject.DeviceOpen");
                     return 1;
                 }
 
@@ -252,7 +252,7 @@ namespace OBTEDOR
                     // Assuming device opened successful, do Init Stuff - Setup Firmware
                     if (!(CUUniqueIDInitialization()))
                     {
-                        Debug.e(string.Format("Error: CUUniqueIDInitialization"));
+                        Debug.e("Error: CUUniqueIDInitialization");
                         return 2;
                     }
 
@@ -272,7 +272,7 @@ namespace OBTEDOR
                             if (!(CUPairedDatabaseInitialize((uint)DevProp.deviceId, ref info)))
                             {
                                 CUHardwareShutdown();
-                                Debug.e(string.Format("Error: CUPairedDatabaseInitialize"));
+                                Debug.e("Error: CUPairedDatabaseInitialize");
                                 return 2;
                             }
 
@@ -291,7 +291,7 @@ namespace OBTEDOR
 
                     if (!(CUHardwareInitialize(ref SKU)))
                     {
-                        Debug.e(string.Format("Error: CUHardwareInitialize"));
+                        Debug.e("Error: CUHardwareInitialize");
                         return 2;
                     }
 
@@ -321,23 +321,23 @@ namespace OBTEDOR
 
             // Compare with Database
             UInt64 temp = 0x00;
-            CUUsbWrapper.tagUWALibDevUniqueId UniqueIdInDead = new CUUsbWrapper.tagUWALibDevUniqueId();
+            CUUsbWrapper.tagUWALibDevUniqueId UniqueIdInDatabase = new CUUsbWrapper.tagUWALibDevUniqueId();
 
             OBTEDORDatabase.CUUIDGet(ref temp);
             if (temp != 0)
             {
-                UniqueIdInDead.abyUniqueID = BitConverter.GetBytes(temp);
+                UniqueIdInDatabase.abyUniqueID = BitConverter.GetBytes(temp);
                 // Once a unique ID is stored, its first five bytes replace the hardware's, so the
                 // dongle keeps the address its speakers were paired with; on first run the whole
                 // 8-byte ID is stored.
                 for (int i = 0; i < 5; i++)
                 {
-                    UniqueId.abyUniqueID[i] = UniqueIdInDead.abyUniqueID[i];
+                    UniqueId.abyUniqueID[i] = UniqueIdInDatabase.abyUniqueID[i];
                 }
             }
             else
             {
-                temp = (UInt64)BitConverter.ToUInt64(UniqueId.abyUniqueID, 0x00);
+                temp = BitConverter.ToUInt64(UniqueId.abyUniqueID, 0x00);
                 OBTEDORDatabase.CUUIDSet(temp);
             }
 
@@ -517,11 +517,11 @@ namespace OBTEDOR
 
             if (Result == 1) // Pair success
             {
-                Debug.i(string.Format("Device Paired Successfully"));
+                Debug.i("Device Paired Successfully");
             }
             else
             {
-                Debug.i(string.Format("Device Paired Timeout"));
+                Debug.i("Device Paired Timeout");
             }
 
         }
@@ -551,7 +551,7 @@ namespace OBTEDOR
                 return;
             }
 
-            UInt32 DS = 0, DIS = 0, PS = 0;
+            UInt32 ActiveStatus = 0, DeviceStreamInfo = 0, PS = 0;
             bool QueueRequest = false;
             Debug.i(string.Format("\nCUQueueGetImage called for SpeakerId: {0}\n", SpeakerId));
             lock (lockThis)
@@ -562,13 +562,13 @@ namespace OBTEDOR
                 {
                     Debug.i("Already Attempted - exiting\n");
                 }
-                else if (CuObject.GetPairedSpeaker(ref PS, ref DS, ref DIS) == 0)
+                else if (CuObject.GetPairedSpeaker(ref PS, ref ActiveStatus, ref DeviceStreamInfo) == 0)
                 {
                     Debug.e("GetPairedSpeaker failed - exiting\n");
                 }
-                else if ((((UInt64)DS) & (((UInt32)0x1) << (int)(SpeakerId - 1))) == 0)
+                else if ((ActiveStatus & (1u << (int)(SpeakerId - 1))) == 0)
                 {
-                    Debug.e(string.Format("Speaker not active, ActiveStatus: {0}\n", DS));
+                    Debug.e(string.Format("Speaker not active, ActiveStatus: {0}\n", ActiveStatus));
                 }
                 else
                 {
@@ -648,14 +648,14 @@ namespace OBTEDOR
                     // FETCH_IMAGE_REQUEST_GRANTED continues.
                     if (CuObject.InitialiseFetchImage(SpeakerId, ref Status, ref imageSizeData) == 0)
                     {
-                        Debug.e(string.Format("CuObject.InitialiseFetchImage: failed\n"));
+                        Debug.e("CuObject.InitialiseFetchImage: failed\n");
                         break;
                     }
                     else
                     {
                         if (CUEvent == CU_LINK_UPDATE)
                         {
-                            Debug.e(string.Format("CuObject.InitialiseFetchImage: Timedout\n"));
+                            Debug.e("CuObject.InitialiseFetchImage: Timedout\n");
                             break;
                         }
                         else if (Status != FETCH_IMAGE_INITIALISATION_PROGRESS)
@@ -691,7 +691,7 @@ namespace OBTEDOR
                     }
                     catch (Exception)
                     {
-                        Debug.e(string.Format("unable to open file for write\n"));
+                        Debug.e("unable to open file for write\n");
                         FileOpened = false;
                     }
 
@@ -706,7 +706,7 @@ namespace OBTEDOR
                         {
                             if (CuObject.FetchImageData(SpeakerId, ref Status, ref image_size, ref imageData) == 0)
                             {
-                                Debug.e(string.Format("CuObject.FetchImageData: failed\n"));
+                                Debug.e("CuObject.FetchImageData: failed\n");
                                 break;
                             }
 
@@ -724,7 +724,7 @@ namespace OBTEDOR
                                 retry--;
                                 if (retry == 0)
                                 {
-                                    Debug.e(string.Format("failure count reached 0\n"));
+                                    Debug.e("failure count reached 0\n");
                                     break;
                                 }
                             }
@@ -746,7 +746,7 @@ namespace OBTEDOR
                         }
                         catch (Exception)
                         {
-                            Debug.e(string.Format("unable to open the image file for reading\n"));
+                            Debug.e("unable to open the image file for reading\n");
                             FileOpened = false;
                         }
 
@@ -764,7 +764,7 @@ namespace OBTEDOR
                             // Verify new image CRC
                             if (CuObject.VerifyCRC(ImgData, image_size_total, crcVal) == 0)
                             {
-                                Debug.e(string.Format("crc check fails, image file will be deleted\n"));
+                                Debug.e("crc check fails, image file will be deleted\n");
                                 // Proceed to Delete Temp Image with Failed CRC
                                 System.IO.File.Delete(ImageFile);
                             }
@@ -890,7 +890,7 @@ namespace OBTEDOR
                 if (info.abyBrandName[i] == 0x00) break;
                 len++;
             }
-            Prop.brandName = Encoding.UTF8.GetString((byte[])info.abyBrandName, 0, len);
+            Prop.brandName = Encoding.UTF8.GetString(info.abyBrandName, 0, len);
             Prop.deviceAddress = info.dwSpeakerAddress;
             Prop.deviceId = (int)DeviceId;
             Prop.deviceType = MyDevice.DeviceType.UnknownDevice;
@@ -902,7 +902,7 @@ namespace OBTEDOR
                 if (info.abySpeakerName[i] == 0x00) break;
                 len++;
             }
-            Prop.friendlyName = Encoding.ASCII.GetString((byte[])info.abySpeakerName, 0, len);
+            Prop.friendlyName = Encoding.ASCII.GetString(info.abySpeakerName, 0, len);
             Prop.deviceId = (int)DeviceId;
             Prop.uId = BitConverter.ToUInt64(info.abyUniqueID, 0);
             // The picture file name comes from unique-ID bytes 5..7 as hyphenated hex, e.g. bytes
@@ -958,13 +958,13 @@ namespace OBTEDOR
 
                     if (ScanAll || (LastUpdate & Index) != 0)
                     {
-                        MyDevice.Signal SnrD = MyDevice.Signal.red;
+                        MyDevice.Signal SignalStrength = MyDevice.Signal.red;
                         bool Listen = false;
                         CuObject.GetPairedSpeakerInfoFromCU(DevId + 1, 1);
                         // SpeakerLinkInfo is indexed by DevId while GetPairedSpeakerInfoFromCU and
                         // LinkStatus use DevId + 1; the two numberings differ by one and must stay
                         // in step if either changes.
-                        SnrD = GetSignalStrength(CuObject.SpeakerLinkInfo[DevId].byLinkStatus_AGCD, CuObject.SpeakerLinkInfo[DevId].byLinkStatus_QUIN, CuObject.SpeakerLinkInfo[DevId].byMUStatus);
+                        SignalStrength = GetSignalStrength(CuObject.SpeakerLinkInfo[DevId].byLinkStatus_AGCD, CuObject.SpeakerLinkInfo[DevId].byLinkStatus_QUIN, CuObject.SpeakerLinkInfo[DevId].byMUStatus);
 
                         if ((CuObject.SpeakerLinkInfo[DevId].byControl & 0x02) == 0x02)
                         {
@@ -974,10 +974,9 @@ namespace OBTEDOR
                         else
                             Listen = false;
 
-                        string DebugStr = String.Format("Link Status: Device {0}, Status 0x{1}, Listen {2}", DevId + 1, (CuObject.SpeakerLinkInfo[DevId].byMUStatus).ToString("X2"), CuObject.SpeakerLinkInfo[DevId].byControl);
-                        Debug.i(DebugStr);
+                        Debug.i(String.Format("Link Status: Device {0}, Status 0x{1}, Listen {2}", DevId + 1, CuObject.SpeakerLinkInfo[DevId].byMUStatus.ToString("X2"), CuObject.SpeakerLinkInfo[DevId].byControl));
                         if (LinkStatus != null)
-                            LinkStatus(DevId + 1, SnrD, Listen);
+                            LinkStatus(DevId + 1, SignalStrength, Listen);
                     }
                 }
                 Debug.i(string.Format("[CUHandler] CUDefaultSpeaker-1 ({0})", ListenOn));
@@ -1016,7 +1015,7 @@ namespace OBTEDOR
         public void CUStatusHandler()
         {
             uint StreamInfo = 0;
-            uint RR;
+            uint RadioState;
             Debug.i("{CUSTATUSHANDLER}");
 
             while (true)
@@ -1029,7 +1028,7 @@ namespace OBTEDOR
                         {
                             if (CuObject.GetPairedSpeaker(ref PS, ref AS, ref StreamInfo) == 0)
                             {
-                                Debug.e(string.Format("GetPairedSpeaker API failed"));
+                                Debug.e("GetPairedSpeaker API failed");
                             }
                             else if (AS == 0)
                             {
@@ -1087,14 +1086,14 @@ namespace OBTEDOR
 
                     case CU_SCAN_PERIODIC:
                         {
-                            UInt32 Status = 0, Scan = 0, M = 0;
+                            UInt32 Status = 0, Scan = 0, ScanPolls = 0;
                             lock (lockThis)
                             {
                                 // FW CALL
                                 CuObject.DeviceScan(true);
 
                                 // At least 5 Iterations
-                                M = CU_SCAN_PERIODIC;
+                                ScanPolls = CU_SCAN_PERIODIC;
 
                                 // Check Connection Status
                                 if (!OBTEDORSettings.DisableWirelessAudioManager && !OBTEDORSettings.isDeviceInResumeMode())
@@ -1108,8 +1107,8 @@ namespace OBTEDOR
                                 if (OBTEDORSettings.isWindows8)
                                 {
                                     Debug.i("Trying to read radio state");
-                                    RR = (uint)OBTEDORSettings.ReadRadioRegistryKey("RadioState");
-                                    if (RR == 0)
+                                    RadioState = (uint)OBTEDORSettings.ReadRadioRegistryKey("RadioState");
+                                    if (RadioState == 0)
                                     {
                                         Debug.i("Current state is ON");
                                         if (OBTEDORSettings.DisableWirelessAudioManager)
@@ -1118,7 +1117,7 @@ namespace OBTEDOR
                                             mainForm.RaiseDisableManagerToolStripMenuItemClick();
                                         }
                                     }
-                                    else if (RR == 1)
+                                    else if (RadioState == 1)
                                     {
                                         Debug.i("Current state is OFF");
                                         if (!OBTEDORSettings.DisableWirelessAudioManager)
@@ -1130,10 +1129,10 @@ namespace OBTEDOR
                                 }
                             }
 
-                            // M is loaded with CU_SCAN_PERIODIC (6), so a periodic scan polls
+                            // ScanPolls is loaded with CU_SCAN_PERIODIC (6), so a periodic scan polls
                             // ScanStatus at most six times, about 20 ms apart when nothing
                             // changes, and stops early if another request replaces CUEvent.
-                            while (M-- > 0)
+                            while (ScanPolls-- > 0)
                             {
                                 lock (lockThis)
                                 {
@@ -1263,8 +1262,7 @@ namespace OBTEDOR
 
                             lock (lockThis)
                             {
-                                String DB1 = String.Format("CU_GET_IMAGE: Event {0}\n", CUEvent);
-                                Debug.i(DB1);
+                                Debug.i(String.Format("CU_GET_IMAGE: Event {0}\n", CUEvent));
                                 //Move to idle state when done
                                 if (CUEvent == CU_GET_IMAGE)
                                 {
@@ -1276,7 +1274,7 @@ namespace OBTEDOR
 
                     case CU_PAIR:
                         {
-                            UInt32 S = 0, PStatus = 0, PS = 0;
+                            UInt32 PairingSpeaker = 0, PStatus = 0, PS = 0;
                             UInt32 ActiveStatus = 0, DeviceStreamInfo = 0;
                             while (true)
                             {
@@ -1294,7 +1292,7 @@ namespace OBTEDOR
                                         break;
                                     }
                                     // Check for Pairing Status
-                                    PStatus = CuObject.PairStatus(ref S);
+                                    PStatus = CuObject.PairStatus(ref PairingSpeaker);
                                 }
 
                                 // CUCancelAction turns only CU_PAIR into CU_CANCEL, so
