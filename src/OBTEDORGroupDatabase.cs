@@ -56,7 +56,7 @@ namespace OBTEDOR
             Table = GroupTable.Read(filename) ?? Table;
             //Generate a unique group ID
             int n = 0;
-            bool bUnique = false;
+            bool bTaken = false;
             if (Table.GroupList.Count >= 32)
             {
                 return -1;
@@ -65,18 +65,16 @@ namespace OBTEDOR
             do
             {
                 n = Rand.Next(32);
-                // Despite the name, bUnique is true when the ID is already taken, which makes the
-                // loop try again.
-                bUnique = false;
+                bTaken = false;
                 for (int i = 0; i < Table.GroupList.Count; i++)
                 {
                     if (Table.GroupList[i].GroupID == n)
                     {
-                        bUnique = true;
+                        bTaken = true;
                         break;
                     }
                 }
-            } while (bUnique);
+            } while (bTaken);
 
             Table.GroupList.Add(new GroupTable.GroupItem(n, Name, listen));
             if (!GroupTable.Write(Table, filename))
@@ -346,7 +344,7 @@ namespace OBTEDOR
             }
             catch (Exception)
             {
-                item = File.Exists(filename) ? null : CreateDefaultSettigns();
+                item = File.Exists(filename) ? null : CreateDefaultSettings();
             }
 
             return item;
@@ -355,7 +353,7 @@ namespace OBTEDOR
         /// <summary>
         /// Unlike the static constructor, this leaves version unset (null).
         /// </summary>
-        private static GroupTable CreateDefaultSettigns()
+        private static GroupTable CreateDefaultSettings()
         {
             GroupTable item = new GroupTable();
 

@@ -292,7 +292,7 @@ namespace OBTEDOR
             catch (Exception)
             {
                 // If the reading or writing of the files fails due to some reason, there is no other recovery available.
-                CreateDefaultSettigns();
+                CreateDefaultSettings();
             }
 
         }
@@ -321,7 +321,7 @@ namespace OBTEDOR
                 // until the next write.
                 if (item.globalSettings.version != OBTEDORSettings.currentVersion)
                 {
-                    item = CreateDefaultSettigns();
+                    item = CreateDefaultSettings();
 
                 }
             }
@@ -329,7 +329,7 @@ namespace OBTEDOR
             {
                 // A missing file reads as defaults; one that cannot be read gives null, so that the
                 // settings in memory are kept and no write replaces the file with defaults.
-                item = File.Exists(filename) ? null : CreateDefaultSettigns();
+                item = File.Exists(filename) ? null : CreateDefaultSettings();
             }
 
 
@@ -341,7 +341,7 @@ namespace OBTEDOR
         /// Defaults are an empty device list, all flags false and a null version. Write fills in
         /// the version when this object is saved.
         /// </summary>
-        private static FileSettings CreateDefaultSettigns()
+        private static FileSettings CreateDefaultSettings()
         {
             FileSettings item = new FileSettings();
 
