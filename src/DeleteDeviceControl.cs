@@ -58,49 +58,46 @@ namespace OBTEDOR
 			{
 				DeleteDevicePanel.Show();
 			}
-			int index = -1;
-			DeleteDeviceItem myDeviceItem = null;
+			DeleteDeviceItem deleteDeviceItem = null;
 			foreach (DeleteDeviceItem item in DeleteDevicePanel.Controls)
 			{
-				index++;
 				if (item.ItemId == subItem.deviceId)
 				{
-					myDeviceItem = item;
+					deleteDeviceItem = item;
 					break;
 				}
 			}
-			if (myDeviceItem == null)
+			if (deleteDeviceItem == null)
 			{
-				myDeviceItem = new DeleteDeviceItem(subItem);
+				deleteDeviceItem = new DeleteDeviceItem(subItem);
 				int lastindex = DeleteDevicePanel.Controls.Count;
 				int bottom = lastindex > 0 ? DeleteDevicePanel.Controls[lastindex - 1].Bottom : 0;
-				myDeviceItem.Location = new Point(0, bottom);
-				DeleteDevicePanel.Controls.Add(myDeviceItem);
+				deleteDeviceItem.Location = new Point(0, bottom);
+				DeleteDevicePanel.Controls.Add(deleteDeviceItem);
 				// The panel is sized to four rows, so a fifth row brings up its own vertical
 				// scroll.
-				DeleteDevicePanel.Height = (myDeviceItem.Height * 4);
+				DeleteDevicePanel.Height = (deleteDeviceItem.Height * 4);
 			}
 			// Every add, including an update of an existing row, clears its check box.
-			myDeviceItem.DeleteCheck = false;
-			myDeviceItem.Signal = subItem.signal;
-			myDeviceItem.SetFriendlyNameLabel(subItem.friendlyName);
-			myDeviceItem.SetBrandNameLabel(subItem.brandName);
+			deleteDeviceItem.DeleteCheck = false;
+			deleteDeviceItem.Signal = subItem.signal;
+			deleteDeviceItem.SetFriendlyNameLabel(subItem.friendlyName);
+			deleteDeviceItem.SetBrandNameLabel(subItem.brandName);
 			if (DeleteDevicePanel.VerticalScroll.Visible == true)
 			{
 				customScrollbar1.Visible = true;
 				// The bar is shortened by the heights of the two thumb span images.
 				customScrollbar1.Height = DeleteDevicePanel.Height - (customScrollbar1.ThumbBottomSpanImage.Height + customScrollbar1.ThumbTopSpanImage.Height);
 				customScrollbar1.Minimum = 0;
-				customScrollbar1.Maximum = DeleteDevicePanel.Controls.Count * myDeviceItem.Height;
+				customScrollbar1.Maximum = DeleteDevicePanel.Controls.Count * deleteDeviceItem.Height;
 				customScrollbar1.LargeChange = customScrollbar1.Maximum / customScrollbar1.Height + DeleteDevicePanel.Height;
 				customScrollbar1.SmallChange = MyDevice.getScaledPixel(3, dpi);
 				customScrollbar1.Value = Math.Abs(DeleteDevicePanel.AutoScrollPosition.Y);
 				customScrollbar1.Width = System.Windows.Forms.SystemInformation.VerticalScrollBarWidth + System.Windows.Forms.SystemInformation.VerticalFocusThickness;
-				Point cc = new Point();
-				cc = customScrollbar1.Location;
-				cc.X = DeleteDevicePanel.Width - customScrollbar1.Width + System.Windows.Forms.SystemInformation.VerticalFocusThickness;
-				cc.Y = DeleteDevicePanel.Location.Y;
-				customScrollbar1.Location = cc;
+				Point location = customScrollbar1.Location;
+				location.X = DeleteDevicePanel.Width - customScrollbar1.Width + System.Windows.Forms.SystemInformation.VerticalFocusThickness;
+				location.Y = DeleteDevicePanel.Location.Y;
+				customScrollbar1.Location = location;
 				if (Culture.IsRightToLeftCulture())
 				{
 					// In right-to-left cultures the bar is moved a fixed 385 pixels to the left.
@@ -127,11 +124,10 @@ namespace OBTEDOR
 				//Shift up for remaining items
 				for (int i = index; i < DeleteDevicePanel.Controls.Count; i++)
 				{
-					DeleteDeviceItem tmp = (DeleteDeviceItem)DeleteDevicePanel.Controls[i];
-					Point cc = tmp.Location;
+					Control item = DeleteDevicePanel.Controls[i];
 					// Rows below the removed one move up by one row height, also those scrolled
 					// above the top.
-					tmp.Location = new Point(0,tmp.Location.Y - tmp.Height);
+					item.Location = new Point(0,item.Location.Y - item.Height);
 				}
 			}
 			if (DeleteDevicePanel.Controls.Count <= 0)

@@ -138,12 +138,10 @@ namespace OBTEDOR
             {
                 EditGroupPanel.Show();
             }
-            int index = -1;
             MyGroupListItem device = null;
             // Look for the device among already chosen devices.
             foreach (MyGroupListItem item in EditGroupPanel.Controls)
             {
-                index++;
                 // A row whose ItemId matches the deviceId is reused, so a duplicate add only
                 // updates its check state, signal and label.
                 if (item.ItemId == subItem.deviceId)
@@ -197,12 +195,11 @@ namespace OBTEDOR
                 editGroupCustomScrollbar.Value = Math.Abs(EditGroupPanel.AutoScrollPosition.Y);
                 editGroupCustomScrollbar.Width = SystemInformation.VerticalScrollBarWidth +
                           SystemInformation.VerticalFocusThickness;
-                Point point = new Point();
-                point = editGroupCustomScrollbar.Location;
+                Point point = editGroupCustomScrollbar.Location;
                 // This places the bar over the panel's right edge, covering the panel's own
                 // scrollbar.
                 point.X = EditGroupPanel.Width - editGroupCustomScrollbar.Width + SystemInformation.VerticalFocusThickness;
-                point.Y = (EditGroupPanel.Location).Y;
+                point.Y = EditGroupPanel.Location.Y;
                 editGroupCustomScrollbar.Location = point;
                 if (Culture.IsRightToLeftCulture())
                 {
@@ -241,7 +238,7 @@ namespace OBTEDOR
 
                 for (int i = index; i < EditGroupPanel.Controls.Count; i++)
                 {
-                    MyGroupListItem item = (MyGroupListItem)EditGroupPanel.Controls[i];
+                    Control item = EditGroupPanel.Controls[i];
                     item.Location = new Point(0, item.Location.Y - item.Height);
                 }
             }

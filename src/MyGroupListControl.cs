@@ -37,14 +37,12 @@ namespace OBTEDOR
             {
                 myGroupPanel.Show();
             }
-            int iterator = -1;
             MyGroupListItem groupItem = null;
             // Every control in the panel is cast to MyGroupListItem, so adding any other control
             // type makes this loop throw. Rows are matched on deviceId, so a repeated id updates
             // the existing row instead of adding a new one.
             foreach (MyGroupListItem item in myGroupPanel.Controls)
             {
-                iterator++;
                 if (item.ItemId == subItem.deviceId)
                 {
                     groupItem = item;
@@ -99,10 +97,9 @@ namespace OBTEDOR
                 groupPanelcustomScrollbar.Value = Math.Abs(myGroupPanel.AutoScrollPosition.Y);
 
                 groupPanelcustomScrollbar.Width = SystemInformation.VerticalScrollBarWidth + SystemInformation.VerticalFocusThickness;
-                 Point p = new Point();
-                 p = groupPanelcustomScrollbar.Location;
-                 p.X = myGroupPanel.Width - groupPanelcustomScrollbar.Width + SystemInformation.VerticalFocusThickness;
-                 groupPanelcustomScrollbar.Location = p;
+                 Point location = groupPanelcustomScrollbar.Location;
+                 location.X = myGroupPanel.Width - groupPanelcustomScrollbar.Width + SystemInformation.VerticalFocusThickness;
+                 groupPanelcustomScrollbar.Location = location;
 
                  if (Culture.IsRightToLeftCulture())
                  {
