@@ -45,8 +45,8 @@ namespace OBTEDOR
 			}
 		}
 
-		private void SetDeviceAsChecked(bool bTrue){
-			if (bTrue) {
+		private void SetDeviceAsChecked(bool bChecked){
+			if (bChecked) {
 				pictureBoxCheckButton.BackgroundImage = checkedImage;
 			}
 			else

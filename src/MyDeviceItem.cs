@@ -318,9 +318,9 @@ namespace OBTEDOR
             }
         }
 
-        private void SetListenImageAsChecked(bool bTrue)
+        private void SetListenImageAsChecked(bool bChecked)
         {
-            if (bTrue)
+            if (bChecked)
             {
                 this.pictureBoxCheckButton.Image = this.checkedImage;
             }
@@ -406,12 +406,12 @@ namespace OBTEDOR
             if (this.prop.deviceType == MyDevice.DeviceType.Group)
             {
                 // One slot per device id, 32 in all.
-                bool[] flagArray = new bool[0x20];
-                if (OBTEDORGroupDatabase.GetGroupDeviceList((int) this.GroupId, ref flagArray))
+                bool[] deviceList = new bool[32];
+                if (OBTEDORGroupDatabase.GetGroupDeviceList((int) this.GroupId, ref deviceList))
                 {
-                    for (int i = 0; i < 0x20; i++)
+                    for (int i = 0; i < 32; i++)
                     {
-                        if (flagArray[i])
+                        if (deviceList[i])
                         {
                             // Slot i holds device id i + 1, so slot 0 is device 1.
                             CUHandler.GlobalCUObj.CUSetDeviceState((uint) (i + 1), !this.prop.listen);
@@ -442,26 +442,26 @@ namespace OBTEDOR
         /// </summary>
         private void pictureBoxEditDevice_Click(object sender, EventArgs e)
         {
-            uint num2;
+            uint index;
             // Expects the row to sit four levels below the main form.
             OBTEDORMainForm parent = (OBTEDORMainForm) base.Parent.Parent.Parent.Parent;
             EditGroupForm form = new EditGroupForm(parent, this.prop);
             MyDevice.Properties prop = new MyDevice.Properties();
-            CUUsbWrapper.tagUWALibDevSpeakerInfoEx lpDevSpeakerInfoExStructure = new CUUsbWrapper.tagUWALibDevSpeakerInfoEx();
-            bool[] flagArray = new bool[0x20];
-            if (OBTEDORGroupDatabase.GetGroupDeviceList((int) this.GroupId, ref flagArray))
+            CUUsbWrapper.tagUWALibDevSpeakerInfoEx info = new CUUsbWrapper.tagUWALibDevSpeakerInfoEx();
+            bool[] deviceList = new bool[32];
+            if (OBTEDORGroupDatabase.GetGroupDeviceList((int) this.GroupId, ref deviceList))
             {
-                num2 = 0;
-                while (num2 < 0x20)
+                index = 0;
+                while (index < 32)
                 {
-                    if (flagArray[num2] || !OBTEDORGroupDatabase.IsDeviceInGroup((uint) (num2 + 1)))
+                    if (deviceList[index] || !OBTEDORGroupDatabase.IsDeviceInGroup((uint) (index + 1)))
                     {
-                        if (OBTEDORDatabase.GetPairedDevice((uint) (num2 + 1), ref prop, ref lpDevSpeakerInfoExStructure))
+                        if (OBTEDORDatabase.GetPairedDevice((uint) (index + 1), ref prop, ref info))
                         {
-                            form.AddRow(prop, flagArray[num2]);
+                            form.AddRow(prop, deviceList[index]);
                         }
                     }
-                    num2++;
+                    index++;
                 }
             }
             MainFormSkin skin = new MainFormSkin(parent);
@@ -499,9 +499,8 @@ namespace OBTEDOR
             // owning control first; the returned count is only logged.
             if (!this.prop.listen)
             {
-                uint num = 0;
-                num = this.myDevicesControl.UncheckedAllRows();
-                Debug.i(string.Format("[MyDeviceItem] #of rows unchecked = {0}", num));
+                uint uncheckedCount = this.myDevicesControl.UncheckedAllRows();
+                Debug.i(string.Format("[MyDeviceItem] #of rows unchecked = {0}", uncheckedCount));
                 this.checkRadioButton();
             }
         }
@@ -596,7 +595,7 @@ namespace OBTEDOR
         private void textBoxDeviceName_TextChanged(object sender, EventArgs e)
         {
             Size size = TextRenderer.MeasureText(this.textBoxDeviceName.Text, this.textBoxDeviceName.Font);
-            size.Width += 0x10;
+            size.Width += 16;
             if (size.Width > this.textBoxDeviceName.MaximumSize.Width)
             {
                 size.Width = this.textBoxDeviceName.MaximumSize.Width;
@@ -621,8 +620,7 @@ namespace OBTEDOR
         /// </summary>
         public void raisePictureBoxCheckButtonClick()
         {
-            EventArgs args = new EventArgs();
-            this.pictureBoxCheckButton_Click(this, args);
+            this.pictureBoxCheckButton_Click(this, EventArgs.Empty);
         }
 
         /// <summary>
@@ -630,8 +628,7 @@ namespace OBTEDOR
         /// </summary>
         public void raisePictureBoxRadioButtonClick()
         {
-            EventArgs args = new EventArgs();
-            this.pictureBoxRadioButton_Click(this, args);
+            this.pictureBoxRadioButton_Click(this, EventArgs.Empty);
         }
     }
 }

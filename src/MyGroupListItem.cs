@@ -20,7 +20,7 @@ namespace OBTEDOR
         Image greySignal;
         #endregion
 
-        #region CustomProperterity
+        #region CustomProperties
 
         public int ItemId
         {
@@ -86,9 +86,9 @@ namespace OBTEDOR
             }
         }
 
-        private void SetDeviceAsChecked(bool bTrue)
+        private void SetDeviceAsChecked(bool bChecked)
         {
-            if (bTrue)
+            if (bChecked)
             {
                 pictureBoxCheckButton.Image = checkedImage;
             }
@@ -227,9 +227,9 @@ namespace OBTEDOR
             checkBox = !checkBox;
         }
 
-        private void SetListenImageAsChecked(bool bTrue)
+        private void SetListenImageAsChecked(bool bChecked)
         {
-            if (bTrue)
+            if (bChecked)
             {
                 pictureBoxCheckButton.Image = checkedImage;
             }

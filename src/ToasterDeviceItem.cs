@@ -27,7 +27,7 @@ namespace OBTEDOR
         Image redSignal;
         Image yellowSignal;
         Image GreySignal;
-        PairedDevicesToasterControl paired_devices_toaster_control;
+        PairedDevicesToasterControl pairedDevicesToasterControl;
 
         public ToasterDeviceItem(MyDevice.Properties property, PairedDevicesToasterControl pairedDevToasterCtrl)
         {
@@ -52,7 +52,7 @@ namespace OBTEDOR
             SetFriendlyNameLabel(property.friendlyName);
             prop.listen = property.listen;
             prop.deviceId = property.deviceId;
-            paired_devices_toaster_control = pairedDevToasterCtrl;
+            pairedDevicesToasterControl = pairedDevToasterCtrl;
 
             if (property.deviceType == MyDevice.DeviceType.Group)
             {
@@ -101,9 +101,9 @@ namespace OBTEDOR
         /// Changes only the picture. Callers must also update prop.listen and the device, or the
         /// row will show a state that was never applied.
         /// </summary>
-        public void SetListenImageAsChecked(bool bTrue)
+        public void SetListenImageAsChecked(bool bChecked)
         {
-            if (bTrue)
+            if (bChecked)
             {
                 pictureBoxCheckButton.BackgroundImage = checkedImage;
             }
@@ -115,30 +115,30 @@ namespace OBTEDOR
 
         private void SetSignalImage(MyDevice.Signal signal)
         {
-            Image I = null;
+            Image image = null;
 
             switch (signal)
             {                
                 case MyDevice.Signal.green:
-                    I = greenSignal;
+                    image = greenSignal;
 
                     break;
                 case MyDevice.Signal.red:
-                    I = redSignal;
+                    image = redSignal;
 
                     break;
                 case MyDevice.Signal.yellow:
-                    I = yellowSignal;
+                    image = yellowSignal;
 
                     break;
                 case MyDevice.Signal.grey:
-                    I = GreySignal;
+                    image = GreySignal;
 
                     break;
 
             }
 
-            pictureBoxSignalStrength.Image = I;
+            pictureBoxSignalStrength.Image = image;
         }
 
         public void SetFriendlyNameLabel(string labelText)
@@ -219,7 +219,7 @@ namespace OBTEDOR
         {
             if (!prop.listen)
             {
-                paired_devices_toaster_control.unCheckAllRows();
+                pairedDevicesToasterControl.unCheckAllRows();
                 checkRadioButton();
             }
         }
