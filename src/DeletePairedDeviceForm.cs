@@ -34,7 +34,7 @@ namespace OBTEDOR
 		/// Required designer variable.
 		/// </summary>
 		private System.ComponentModel.IContainer components;
-		private System.Windows.Forms.Label labelPairedDevicesToasterTitle;
+		private System.Windows.Forms.Label labelTitle;
 		private System.Windows.Forms.Label label1;
 		private System.Windows.Forms.Button buttonClose;
 		private System.Windows.Forms.Label Label2;
@@ -69,7 +69,7 @@ namespace OBTEDOR
 		private void InitializeComponent()
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DeletePairedDeviceForm));
-			labelPairedDevicesToasterTitle = new System.Windows.Forms.Label();
+			labelTitle = new System.Windows.Forms.Label();
 			label1 = new System.Windows.Forms.Label();
 			buttonClose = new System.Windows.Forms.Button();
 			Label2 = new System.Windows.Forms.Label();
@@ -79,16 +79,16 @@ namespace OBTEDOR
 			Delete = new RoundedButton();
 			SuspendLayout();
 			// 
-			// labelPairedDevicesToasterTitle
+			// labelTitle
 			// 
-			labelPairedDevicesToasterTitle.AutoSize = true;
-			labelPairedDevicesToasterTitle.Font = new System.Drawing.Font("Arial", 24f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
-			labelPairedDevicesToasterTitle.ForeColor = System.Drawing.Color.White;
-			labelPairedDevicesToasterTitle.Location = new System.Drawing.Point(35, 36);
-			labelPairedDevicesToasterTitle.Name = "labelPairedDevicesToasterTitle";
-			labelPairedDevicesToasterTitle.Size = new System.Drawing.Size(189, 27);
-			labelPairedDevicesToasterTitle.TabIndex = 2;
-			labelPairedDevicesToasterTitle.Text = "Remove Devices";
+			labelTitle.AutoSize = true;
+			labelTitle.Font = new System.Drawing.Font("Arial", 24f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
+			labelTitle.ForeColor = System.Drawing.Color.White;
+			labelTitle.Location = new System.Drawing.Point(35, 36);
+			labelTitle.Name = "labelTitle";
+			labelTitle.Size = new System.Drawing.Size(189, 27);
+			labelTitle.TabIndex = 2;
+			labelTitle.Text = "Remove Devices";
 			// 
 			// label1
 			// 
@@ -219,7 +219,7 @@ namespace OBTEDOR
 			Controls.Add(Label2);
 			Controls.Add(buttonClose);
 			Controls.Add(label1);
-			Controls.Add(labelPairedDevicesToasterTitle);
+			Controls.Add(labelTitle);
 			FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
 			Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
 			MaximizeBox = false;
@@ -246,24 +246,22 @@ namespace OBTEDOR
 			RightToLeft = Culture.GetRightToLeftSetting();
 			RightToLeftLayout = Culture.IsRightToLeftCulture();
 
-			int x;
-			int y;
 			// Centres this form on the parent using the size it has now, after
 			// InitializeComponent. For example, a parent at X 100 with width 800 and this form at
 			// width 480 gives X = 100 + 400 - 240 = 260. The point is only applied in OnLoad.
-			centre = new System.Drawing.Point((x = parent.Location.X + parent.Size.Width / 2 - Width / 2), (y = parent.Location.Y + parent.Size.Height / 2 - Height / 2));
+			centre = new System.Drawing.Point(parent.Location.X + parent.Size.Width / 2 - Width / 2, parent.Location.Y + parent.Size.Height / 2 - Height / 2);
 			this.Mainform = parent;
 			System.Drawing.Graphics g = CreateGraphics();
 			dpi = (int)g.DpiX;
 			g.Dispose();
 
-			labelPairedDevicesToasterTitle.Text = StringResourceInfo.myResource.GetString("DeleteDevicesFormTitle", StringResourceInfo.myCultureInfo);
-			labelPairedDevicesToasterTitle.Location = new System.Drawing.Point(REMOVEDEV_MODAL_LMARGIN, REMOVEDEV_MODAL_TITLE_Y);
+			labelTitle.Text = StringResourceInfo.myResource.GetString("DeleteDevicesFormTitle", StringResourceInfo.myCultureInfo);
+			labelTitle.Location = new System.Drawing.Point(REMOVEDEV_MODAL_LMARGIN, REMOVEDEV_MODAL_TITLE_Y);
 
 			// The title auto-sizes, so its height is read after the localized text is assigned.
 			// The message then starts 20 px below it.
-			int labelPairedDevicesToasterTitleHeight = labelPairedDevicesToasterTitle.Height;
-			int label1YPos = REMOVEDEV_MODAL_TITLE_Y + labelPairedDevicesToasterTitleHeight + 20;
+			int labelTitleHeight = labelTitle.Height;
+			int label1YPos = REMOVEDEV_MODAL_TITLE_Y + labelTitleHeight + 20;
 
 			label1.Text = StringResourceInfo.myResource.GetString("DeleteDevicesFormMessage", StringResourceInfo.myCultureInfo);
 			label1.Location = new System.Drawing.Point(REMOVEDEV_MODAL_LMARGIN, label1YPos);
@@ -411,9 +409,9 @@ namespace OBTEDOR
 			// The buffer holds 32 ids. Only the count returned is read.
 			uint[] deviceIdList = new uint[32];
 
-			uint deviceScannedListCount = deleteDeviceControl1.GetAllCheckedItems(ref deviceIdList, 32);
+			uint checkedDeviceCount = deleteDeviceControl1.GetAllCheckedItems(ref deviceIdList, 32);
 
-			for (uint i = 0; i < deviceScannedListCount; i++)
+			for (uint i = 0; i < checkedDeviceCount; i++)
 			{
 				// The speaker is removed first, before the group and database updates for the same
 				// id.
@@ -421,30 +419,30 @@ namespace OBTEDOR
 
 				uint dId = deviceIdList[i];
 				//attempt to remove device group stuff.
-				uint unpairedId = 0;
-				uint pairedId = 0;
+				uint groupId = 0;
+				uint lastDeviceId = 0;
 				string groupName = null;
 				bool groupListen = false;
-				// When the group database reports the device, the list rows are keyed by
-				// unpairedId rather than dId.
-				if (OBTEDORGroupDatabase.RemoveDevice(dId, ref unpairedId, ref pairedId))
+				// When the group database reports the device, the group's row is keyed by
+				// groupId rather than dId.
+				if (OBTEDORGroupDatabase.RemoveDevice(dId, ref groupId, ref lastDeviceId))
 				{
 					// remove from database
-					OBTEDORDatabase.RemovePairedDevice((uint)dId);
+					OBTEDORDatabase.RemovePairedDevice(dId);
 
-					// A zero pairedId means there is no entry to re-add: the group keeps two or more
+					// A zero lastDeviceId means there is no entry to re-add: the group keeps two or more
 					// devices and its row stays, or it kept none and its row goes with it.
-					if (pairedId != 0 || !OBTEDORGroupDatabase.GetGroupInfo((int)unpairedId, ref groupName, ref groupListen))
+					if (lastDeviceId != 0 || !OBTEDORGroupDatabase.GetGroupInfo((int)groupId, ref groupName, ref groupListen))
 					{
-						Mainform.myDevicesControl.RemoveRow((int)unpairedId, true);
-						Mainform.ToasterPairedDevice.RemoveRow((int)unpairedId, true);
+						Mainform.myDevicesControl.RemoveRow((int)groupId, true);
+						Mainform.ToasterPairedDevice.RemoveRow((int)groupId, true);
 
 						// insert paired device.
 						MyDevice.Properties dprop = default(MyDevice.Properties);
 						CUUsbWrapper.tagUWALibDevSpeakerInfoEx extra = default(CUUsbWrapper.tagUWALibDevSpeakerInfoEx);
 						// The replacement row is added to both lists only if the database still
 						// returns that device.
-						if (OBTEDORDatabase.GetPairedDevice(pairedId, ref dprop, ref extra))
+						if (OBTEDORDatabase.GetPairedDevice(lastDeviceId, ref dprop, ref extra))
 						{
 							Mainform.myDevicesControl.AddRow(dprop, false);
 							Mainform.ToasterPairedDevice.AddRow(dprop, false);
