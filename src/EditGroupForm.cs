@@ -22,7 +22,7 @@ namespace OBTEDOR
 
 		private const int EDITGRP_MODAL_TXTBOX_VSPACING = 14;
 
-		private const int CS_DROPSHADOW = 131072;
+		private const int CS_DROPSHADOW = 0x00020000;
 
 		private Point centre;
 
@@ -243,7 +243,7 @@ namespace OBTEDOR
 			base.Name = "EditGroupForm";
 			base.ShowInTaskbar = false;
 			this.Text = "Form1";
-			base.Paint += new PaintEventHandler(this.DeletePairedDeviceForm_Paint);
+			base.Paint += new PaintEventHandler(this.EditGroupForm_Paint);
 			base.ResumeLayout(false);
 			base.PerformLayout();
 		}
@@ -254,12 +254,10 @@ namespace OBTEDOR
 			base.RightToLeft = Culture.GetRightToLeftSetting();
 			base.RightToLeftLayout = Culture.IsRightToLeftCulture();
 			this.SetRegion(0);
-			Point location = parent.Location;
 			// The form is centred on the parent, e.g. parent at (100,100) sized 800x600 and this
 			// form 480x505 gives (260,148).
-			int x = location.X + parent.Size.Width / 2 - base.Width / 2;
-			location = parent.Location;
-			int y = location.Y + parent.Size.Height / 2 - base.Height / 2;
+			int x = parent.Location.X + parent.Size.Width / 2 - base.Width / 2;
+			int y = parent.Location.Y + parent.Size.Height / 2 - base.Height / 2;
 			this.centre = new Point(x, y);
 			this.Mainform = parent;
 			this.GroupProp = prop;
@@ -275,24 +273,22 @@ namespace OBTEDOR
 			{
 				this.labelTitleText.Text = StringResourceInfo.myResource.GetString("CreateGroupFormStringFormat", StringResourceInfo.myCultureInfo);
 			}
-			this.labelTitleText.Location = new Point(40, 40);
+			this.labelTitleText.Location = new Point(EDITGRP_MODAL_LMARGIN, EDITGRP_MODAL_TITLE_Y);
 			this.labelLinkGroupPanel.Text = StringResourceInfo.myResource.GetString("GroupPanelEditLink", StringResourceInfo.myCultureInfo);
-			Point location2 = this.labelTitleText.Location;
-			int num = location2.X + this.labelTitleText.Width + 10;
-			this.labelLinkGroupPanel.Location = new Point(num, 47);
+			int linkX = this.labelTitleText.Location.X + this.labelTitleText.Width + EDITGRP_MODAL_HSPACING;
+			this.labelLinkGroupPanel.Location = new Point(linkX, 47);
 			// Rows stack downward from y = 40, each 14 px below the previous one. A 28 px title
 			// puts the message at y = 82.
-			int num2 = 40 + this.labelTitleText.Height + 14;
+			int messageY = EDITGRP_MODAL_TITLE_Y + this.labelTitleText.Height + EDITGRP_MODAL_TXTBOX_VSPACING;
 			// Mono wraps an AutoSize label at its minimum width, Windows at its maximum one.
 			this.labelMessage.MinimumSize = new Size(this.labelMessage.MaximumSize.Width, 0);
 			this.labelMessage.Text = StringResourceInfo.myResource.GetString("GroupFormMessage", StringResourceInfo.myCultureInfo);
-			this.labelMessage.Location = new Point(40, num2);
-			location = this.labelMessage.Location;
-			int num3 = location.Y + this.labelMessage.Height + 14;
+			this.labelMessage.Location = new Point(EDITGRP_MODAL_LMARGIN, messageY);
+			int headerY = this.labelMessage.Location.Y + this.labelMessage.Height + EDITGRP_MODAL_TXTBOX_VSPACING;
 			this.labelSubTitleOne.Text = StringResourceInfo.myResource.GetString("AvailablePairedDeviceTitle", StringResourceInfo.myCultureInfo);
 			this.labelSubTitleTwo.Text = StringResourceInfo.myResource.GetString("FormColumnHeaderTwo", StringResourceInfo.myCultureInfo);
-			this.labelSubTitleOne.Location = new Point(this.labelSubTitleOne.Location.X, num3);
-			this.labelSubTitleTwo.Location = new Point(this.labelSubTitleTwo.Location.X, num3);
+			this.labelSubTitleOne.Location = new Point(this.labelSubTitleOne.Location.X, headerY);
+			this.labelSubTitleTwo.Location = new Point(this.labelSubTitleTwo.Location.X, headerY);
 			if (StringResourceInfo.twoLetterISOName != null)
 			{
 				// For these languages both column headers drop to a font 2 px smaller and the
@@ -311,20 +307,20 @@ namespace OBTEDOR
 				case "nl":
 				{
 					Font font = this.labelSubTitleOne.Font;
-					Font font2 = new Font(font.FontFamily, font.Size - 2f, FontStyle.Bold, GraphicsUnit.Pixel);
-					this.labelSubTitleOne.Font = font2;
-					this.labelSubTitleTwo.Font = font2;
-					this.labelSubTitleOne.Location = new Point(this.labelSubTitleOne.Location.X - 40, num3);
-					this.labelSubTitleTwo.Location = new Point(this.labelSubTitleTwo.Location.X, num3);
+					Font smallerFont = new Font(font.FontFamily, font.Size - 2f, FontStyle.Bold, GraphicsUnit.Pixel);
+					this.labelSubTitleOne.Font = smallerFont;
+					this.labelSubTitleTwo.Font = smallerFont;
+					this.labelSubTitleOne.Location = new Point(this.labelSubTitleOne.Location.X - 40, headerY);
+					this.labelSubTitleTwo.Location = new Point(this.labelSubTitleTwo.Location.X, headerY);
 					break;
 				}
 				case "es":
 				case "fi":
 				{
-					Font font3 = this.labelSubTitleOne.Font;
-					Font font4 = new Font(font3.FontFamily, font3.Size - 2f, FontStyle.Bold, GraphicsUnit.Pixel);
-					this.labelSubTitleOne.Font = font4;
-					this.labelSubTitleTwo.Font = font4;
+					Font font = this.labelSubTitleOne.Font;
+					Font smallerFont = new Font(font.FontFamily, font.Size - 2f, FontStyle.Bold, GraphicsUnit.Pixel);
+					this.labelSubTitleOne.Font = smallerFont;
+					this.labelSubTitleTwo.Font = smallerFont;
 					this.labelSubTitleOne.Location = new Point(this.labelSubTitleOne.Location.X - 70, this.labelSubTitleOne.Location.Y);
 					this.labelSubTitleTwo.Location = new Point(this.labelSubTitleTwo.Location.X, this.labelSubTitleTwo.Location.Y);
 					break;
@@ -350,13 +346,13 @@ namespace OBTEDOR
 			// Buttons are right-aligned from x = 447 (477 width minus 30 margin), with 10 px gaps
 			// and 14 px above the bottom edge. For widths 56, 56 and 87 this gives Cancel at 391,
 			// Save at 325 and Delete at 228.
-			int y2 = base.Height - 14 - this.buttonCancel.Height;
-			int num4 = 447 - this.buttonCancel.Width;
-			int num5 = num4 - 10 - this.buttonSave.Width;
-			int num6 = num5 - 10 - this.buttonDeleteGroup.Width;
-			this.buttonCancel.Location = new Point(num4, y2);
-			this.buttonSave.Location = new Point(num5, y2);
-			this.buttonDeleteGroup.Location = new Point(num6, y2);
+			int buttonY = base.Height - EDITGRP_MODAL_BMARGIN - this.buttonCancel.Height;
+			int cancelX = EDITGRP_MODAL_WIDTH - EDITGRP_MODAL_RMARGIN - this.buttonCancel.Width;
+			int saveX = cancelX - EDITGRP_MODAL_HSPACING - this.buttonSave.Width;
+			int deleteX = saveX - EDITGRP_MODAL_HSPACING - this.buttonDeleteGroup.Width;
+			this.buttonCancel.Location = new Point(cancelX, buttonY);
+			this.buttonSave.Location = new Point(saveX, buttonY);
+			this.buttonDeleteGroup.Location = new Point(deleteX, buttonY);
 			// Right-to-left cultures shift the device list 20 px and the close button 8 px to the
 			// left.
 			if (Culture.IsRightToLeftCulture())
@@ -394,16 +390,16 @@ namespace OBTEDOR
 		/// </summary>
 		private void SetRegion(int leftPos)
 		{
-			int num = 10;
+			int diam = 10;
 			GraphicsPath graphicsPath = new GraphicsPath();
-			graphicsPath.AddArc(leftPos, 0, num, num, 180f, 90f);
-			graphicsPath.AddArc(base.Width - num, 0, num, num, 270f, 90f);
+			graphicsPath.AddArc(leftPos, 0, diam, diam, 180f, 90f);
+			graphicsPath.AddArc(base.Width - diam, 0, diam, diam, 270f, 90f);
 			Point[] points = new Point[4]
 			{
-				new Point(leftPos, num / 2),
+				new Point(leftPos, diam / 2),
 				new Point(leftPos, base.Height),
 				new Point(base.Width, base.Height),
-				new Point(base.Width, num / 2)
+				new Point(base.Width, diam / 2)
 			};
 			graphicsPath.AddLines(points);
 			base.Region = new Region(graphicsPath);
@@ -422,20 +418,20 @@ namespace OBTEDOR
 			}
 		}
 
-		private void DeletePairedDeviceForm_Paint(object sender, PaintEventArgs e)
+		private void EditGroupForm_Paint(object sender, PaintEventArgs e)
 		{
 			// Draws the rule 28 px below the column headers and then the grey one-pixel border.
 			e.Graphics.DrawLine(ObtedorPaintHelper.myDevicesHeaderLinePen, new Point(this.labelMessage.Location.X + 6, this.labelSubTitleOne.Location.Y + 28), new Point(base.Width - 50, this.labelSubTitleOne.Location.Y + 28));
 			Color color = Color.FromArgb(150, 150, 150);
-			int num = 10;
+			int diam = 10;
 			Pen pen = new Pen(color);
-			int num2 = 1;
-			e.Graphics.DrawLine(pen, new Point(num2, 0), new Point(base.Width + num2, 0));
+			int offset = 1;
+			e.Graphics.DrawLine(pen, new Point(offset, 0), new Point(base.Width + offset, 0));
 			e.Graphics.DrawLine(pen, new Point(0, 0), new Point(0, base.Height));
-			e.Graphics.DrawLine(pen, new Point(0, base.Height - num2), new Point(base.Width, base.Height - num2));
-			e.Graphics.DrawLine(pen, new Point(base.Width - num2, 0), new Point(base.Width - num2, base.Height));
-			e.Graphics.DrawArc(pen, num2, 0, num, num, 180, 90);
-			e.Graphics.DrawArc(pen, base.Width - num - num2, 0, num, num, 270, 90);
+			e.Graphics.DrawLine(pen, new Point(0, base.Height - offset), new Point(base.Width, base.Height - offset));
+			e.Graphics.DrawLine(pen, new Point(base.Width - offset, 0), new Point(base.Width - offset, base.Height));
+			e.Graphics.DrawArc(pen, offset, 0, diam, diam, 180, 90);
+			e.Graphics.DrawArc(pen, base.Width - diam - offset, 0, diam, diam, 270, 90);
 			pen.Dispose();
 		}
 
@@ -450,13 +446,12 @@ namespace OBTEDOR
 		/// </summary>
 		private void DeleteGroup_Click(object sender, EventArgs e)
 		{
-			int num = 0;
-			int allRows = (int)this.editGroupControl1.GetAllRows(ref this.propList, 32);
-			for (num = 0; num < allRows; num++)
+			int rowCount = (int)this.editGroupControl1.GetAllRows(ref this.propList, 32);
+			for (int i = 0; i < rowCount; i++)
 			{
-				this.Mainform.myDevicesControl.AddRow(this.propList[num], false);
-				this.Mainform.ToasterPairedDevice.AddRow(this.propList[num], false);
-				OBTEDORDatabase.UpdateGroupId((uint)this.propList[num].deviceId, 0);
+				this.Mainform.myDevicesControl.AddRow(this.propList[i], false);
+				this.Mainform.ToasterPairedDevice.AddRow(this.propList[i], false);
+				OBTEDORDatabase.UpdateGroupId((uint)this.propList[i].deviceId, 0);
 			}
 			OBTEDORGroupDatabase.RemoveGroup((int)this.GroupProp.groupId);
 			this.Mainform.myDevicesControl.RemoveRow((int)this.GroupProp.groupId, true);
@@ -471,46 +466,45 @@ namespace OBTEDOR
 		/// </summary>
 		private void SaveGroup_Click(object sender, EventArgs e)
 		{
-			int num = 0;
 			uint totalItems = this.editGroupControl1.GetTotalItems();
-			MyDevice.Properties[] array = new MyDevice.Properties[totalItems];
-			MyDevice.Properties[] array2 = new MyDevice.Properties[totalItems];
-			uint allUnCheckedDeviceItems = this.editGroupControl1.GetAllUnCheckedDeviceItems(ref array2, (int)totalItems);
-			uint allCheckedDeviceItems = this.editGroupControl1.GetAllCheckedDeviceItems(ref array, (int)totalItems);
-			for (num = 0; num < allUnCheckedDeviceItems; num++)
+			MyDevice.Properties[] checkedDevices = new MyDevice.Properties[totalItems];
+			MyDevice.Properties[] uncheckedDevices = new MyDevice.Properties[totalItems];
+			uint uncheckedCount = this.editGroupControl1.GetAllUnCheckedDeviceItems(ref uncheckedDevices, (int)totalItems);
+			uint checkedCount = this.editGroupControl1.GetAllCheckedDeviceItems(ref checkedDevices, (int)totalItems);
+			for (int i = 0; i < uncheckedCount; i++)
 			{
-				this.Mainform.myDevicesControl.AddRow(array2[num], false);
-				this.Mainform.ToasterPairedDevice.AddRow(array2[num], false);
-				OBTEDORGroupDatabase.UpdateGroupDevice((int)this.GroupProp.groupId, (uint)array2[num].deviceId, false);
-				OBTEDORDatabase.UpdateGroupId((uint)array2[num].deviceId, 0);
+				this.Mainform.myDevicesControl.AddRow(uncheckedDevices[i], false);
+				this.Mainform.ToasterPairedDevice.AddRow(uncheckedDevices[i], false);
+				OBTEDORGroupDatabase.UpdateGroupDevice((int)this.GroupProp.groupId, (uint)uncheckedDevices[i].deviceId, false);
+				OBTEDORDatabase.UpdateGroupId((uint)uncheckedDevices[i].deviceId, 0);
 			}
-			for (num = 0; num < allCheckedDeviceItems; num++)
+			for (int i = 0; i < checkedCount; i++)
 			{
-				this.Mainform.myDevicesControl.RemoveRow(array[num].deviceId, false);
-				this.Mainform.ToasterPairedDevice.RemoveRow(array[num].deviceId, false);
-				OBTEDORGroupDatabase.UpdateGroupDevice((int)this.GroupProp.groupId, (uint)array[num].deviceId, true);
-				OBTEDORDatabase.UpdateGroupId((uint)array[num].deviceId, this.GroupProp.groupId);
+				this.Mainform.myDevicesControl.RemoveRow(checkedDevices[i].deviceId, false);
+				this.Mainform.ToasterPairedDevice.RemoveRow(checkedDevices[i].deviceId, false);
+				OBTEDORGroupDatabase.UpdateGroupDevice((int)this.GroupProp.groupId, (uint)checkedDevices[i].deviceId, true);
+				OBTEDORDatabase.UpdateGroupId((uint)checkedDevices[i].deviceId, this.GroupProp.groupId);
 			}
 			// A group needs at least two members. With zero or one checked device the group record
 			// and its rows are removed, and a single remaining member is shown again as a
 			// standalone device.
-			if (allCheckedDeviceItems < 2)
+			if (checkedCount < 2)
 			{
 				OBTEDORGroupDatabase.RemoveGroup((int)this.GroupProp.groupId);
 				this.Mainform.myDevicesControl.RemoveRow((int)this.GroupProp.groupId, true);
 				this.Mainform.ToasterPairedDevice.RemoveRow((int)this.GroupProp.groupId, true);
-				if (allCheckedDeviceItems == 1)
+				if (checkedCount == 1)
 				{
-					this.Mainform.myDevicesControl.AddRow(array[0], false);
-					this.Mainform.ToasterPairedDevice.AddRow(array[0], false);
-					OBTEDORDatabase.UpdateGroupId((uint)array[0].deviceId, 0);
+					this.Mainform.myDevicesControl.AddRow(checkedDevices[0], false);
+					this.Mainform.ToasterPairedDevice.AddRow(checkedDevices[0], false);
+					OBTEDORDatabase.UpdateGroupId((uint)checkedDevices[0].deviceId, 0);
 				}
 			}
 			OBTEDORGroupDatabase.UpdateGroup((int)this.GroupProp.groupId, this.labelTitleText.Text, this.GroupProp.listen);
 			this.GroupProp.friendlyName = this.labelTitleText.Text;
 			// The group row is re-added to the toaster list only, with the same true flag its
 			// RemoveRow calls use.
-			if (allCheckedDeviceItems > 1)
+			if (checkedCount > 1)
 			{
 				this.Mainform.ToasterPairedDevice.AddRow(this.GroupProp, true);
 			}
@@ -522,9 +516,9 @@ namespace OBTEDOR
 
 		private void titleNameTextBox_KeyDown(object sender, KeyEventArgs e)
 		{
-			// Key value 13 is Enter. It ends editing, puts a blank name back to the previous one,
-			// and moves focus to Save.
-			if (e.KeyValue == 13)
+			// Enter ends editing, puts a blank name back to the previous one, and moves focus to
+			// Save.
+			if (e.KeyValue == (int)Keys.Enter)
 			{
 				if (string.IsNullOrEmpty(this.labelTitleText.Text.Trim()))
 				{
