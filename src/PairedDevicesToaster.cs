@@ -141,7 +141,7 @@ namespace OBTEDOR
             labelLinkWAM.Location = new Point(37, 218);
             labelLinkWAM.MaximumSize = new Size(TOASTER_MODAL_WIDTH, 100);
             labelLinkWAM.Name = "labelLinkWAM";
-            labelLinkWAM.Size = new Size(26, TOASTER_MODAL_RMARGIN);
+            labelLinkWAM.Size = new Size(26, 15);
             labelLinkWAM.TabIndex = 8;
             labelLinkWAM.TabStop = true;
             labelLinkWAM.Text = "link";
@@ -252,10 +252,10 @@ namespace OBTEDOR
                     if (this.dpi > 96)
                     {
                         Font f = labelMessageLineOnePartOne.Font;
-                        Font g = new Font(f.FontFamily, f.Size - 1, FontStyle.Bold, GraphicsUnit.Pixel);
-                        labelMessageLineOnePartOne.Font = g;
-                        labelMessageLineOnePartTwo.Font = g;
-                        labelMessageLineOnePartThree.Font = g;
+                        Font smallerFont = new Font(f.FontFamily, f.Size - 1, FontStyle.Bold, GraphicsUnit.Pixel);
+                        labelMessageLineOnePartOne.Font = smallerFont;
+                        labelMessageLineOnePartTwo.Font = smallerFont;
+                        labelMessageLineOnePartThree.Font = smallerFont;
                         labelMessageLineOnePartOne.Location = new Point(labelMessageLineOnePartOne.Location.X, top + 8);
                         labelMessageLineOnePartTwo.Location = new Point(labelMessageLineOnePartTwo.Location.X, top + 8);
                         labelMessageLineOnePartThree.Location = new Point(labelMessageLineOnePartThree.Location.X, top + 8);
@@ -267,10 +267,10 @@ namespace OBTEDOR
                         // otherwise.
                         int fontStep = this.dpi == 96 ? 1 : 2;
                         Font f = labelMessageLineOnePartOne.Font;
-                        Font g = new Font(f.FontFamily, f.Size - fontStep, FontStyle.Bold, GraphicsUnit.Pixel);
-                        labelMessageLineOnePartOne.Font = g;
-                        labelMessageLineOnePartTwo.Font = g;
-                        labelMessageLineOnePartThree.Font = g;
+                        Font smallerFont = new Font(f.FontFamily, f.Size - fontStep, FontStyle.Bold, GraphicsUnit.Pixel);
+                        labelMessageLineOnePartOne.Font = smallerFont;
+                        labelMessageLineOnePartTwo.Font = smallerFont;
+                        labelMessageLineOnePartThree.Font = smallerFont;
                         labelMessageLineOnePartOne.Location = new Point(labelMessageLineOnePartOne.Location.X, top + 8);
                         // Polish moves the second header 35 px left. Russian moves it 40 px.
                         labelMessageLineOnePartTwo.Location = new Point(labelMessageLineOnePartTwo.Location.X -35, top + 8);
@@ -281,10 +281,10 @@ namespace OBTEDOR
                     {
                         int fontStep = this.dpi == 96 ? 1 : 2;
                         Font f = labelMessageLineOnePartOne.Font;
-                        Font g = new Font(f.FontFamily, f.Size - fontStep, FontStyle.Bold, GraphicsUnit.Pixel);
-                        labelMessageLineOnePartOne.Font = g;
-                        labelMessageLineOnePartTwo.Font = g;
-                        labelMessageLineOnePartThree.Font = g;
+                        Font smallerFont = new Font(f.FontFamily, f.Size - fontStep, FontStyle.Bold, GraphicsUnit.Pixel);
+                        labelMessageLineOnePartOne.Font = smallerFont;
+                        labelMessageLineOnePartTwo.Font = smallerFont;
+                        labelMessageLineOnePartThree.Font = smallerFont;
                         labelMessageLineOnePartOne.Location = new Point(labelMessageLineOnePartOne.Location.X, top + 8);
                         labelMessageLineOnePartTwo.Location = new Point(labelMessageLineOnePartTwo.Location.X -40, top + 8);
                         labelMessageLineOnePartThree.Location = new Point(labelMessageLineOnePartThree.Location.X, top + 8);
