@@ -44,18 +44,16 @@ namespace OBTEDOR
 			{
 				AssistantDevicesPanelPairedDevice.Show();
 			}
-			int index = -1;
-			AssitantDetectedItem myDeviceItem = null;
+			AssitantDetectedItem detectedItem = null;
 			// Group rows match on GroupId, and only against other group rows; device rows match on
 			// ItemId alone. A match is reused and only its Name is refreshed.
 			foreach (AssitantDetectedItem item in AssistantDevicesPanelPairedDevice.Controls)
 			{
-				index++;
 				if (subItem.deviceType == MyDevice.DeviceType.Group)
 				{
 					if (item.ItemType == MyDevice.DeviceType.Group && item.GroupId == subItem.groupId)
 					{
-						myDeviceItem = item;
+						detectedItem = item;
 						break;
 					}
 				}
@@ -63,33 +61,33 @@ namespace OBTEDOR
 				{
 					if (item.ItemId == subItem.deviceId)
 					{
-						myDeviceItem = item;
+						detectedItem = item;
 						break;
 					}
 				}
 			}
-			if (myDeviceItem == null)
+			if (detectedItem == null)
 			{
-				myDeviceItem = new AssitantDetectedItem(subItem);
-				myDeviceItem.EventPairClick += PairClickEachItem;			
+				detectedItem = new AssitantDetectedItem(subItem);
+				detectedItem.EventPairClick += PairClickEachItem;			
 				int lastindex = AssistantDevicesPanelPairedDevice.Controls.Count;
 				// Rows are placed by hand, each at the previous row's Bottom, so panel order
 				// equals top-to-bottom order. Three rows of height 30 put a new row at y = 90.
 				int bottom = lastindex > 0 ? AssistantDevicesPanelPairedDevice.Controls[lastindex - 1].Bottom : 0;
-				myDeviceItem.Location = new Point(0, bottom);
-				AssistantDevicesPanelPairedDevice.Controls.Add(myDeviceItem);
+				detectedItem.Location = new Point(0, bottom);
+				AssistantDevicesPanelPairedDevice.Controls.Add(detectedItem);
 				// The panel is sized to three rows, so a fourth row brings up the panel's own
 				// vertical scroll.
-				AssistantDevicesPanelPairedDevice.Height = myDeviceItem.Height * 3;
+				AssistantDevicesPanelPairedDevice.Height = detectedItem.Height * 3;
 			}
-			myDeviceItem.Name = subItem.friendlyName;
+			detectedItem.Name = subItem.friendlyName;
 			// The custom bar is shown and resized only once the panel itself scrolls.
 			if (AssistantDevicesPanelPairedDevice.VerticalScroll.Visible == true)
 			{
 				customScrollbar.Height = AssistantDevicesPanelPairedDevice.Height - MyDevice.getScaledPixel(7, dpi);
 				customScrollbar.Visible = true;
 				customScrollbar.Minimum = 0;
-				customScrollbar.Maximum = AssistantDevicesPanelPairedDevice.Controls.Count * myDeviceItem.Height;
+				customScrollbar.Maximum = AssistantDevicesPanelPairedDevice.Controls.Count * detectedItem.Height;
 				// Division binds before addition. With Maximum 150 and bar height 83, 150 / 83 is
 				// 1, so LargeChange is 1 plus the panel height.
 				customScrollbar.LargeChange = customScrollbar.Maximum / customScrollbar.Height + AssistantDevicesPanelPairedDevice.Height;
@@ -98,11 +96,10 @@ namespace OBTEDOR
 				// scroll offset.
 				customScrollbar.Value = Math.Abs(AssistantDevicesPanelPairedDevice.AutoScrollPosition.Y);
 				customScrollbar.Width = System.Windows.Forms.SystemInformation.VerticalScrollBarWidth + System.Windows.Forms.SystemInformation.VerticalFocusThickness;
-				Point cc = new Point();
-				cc = customScrollbar.Location;
-				cc.X = AssistantDevicesPanelPairedDevice.Width - customScrollbar.Width + System.Windows.Forms.SystemInformation.VerticalFocusThickness;
-				cc.Y = AssistantDevicesPanelPairedDevice.Location.Y;
-				customScrollbar.Location = cc;
+				Point location = customScrollbar.Location;
+				location.X = AssistantDevicesPanelPairedDevice.Width - customScrollbar.Width + System.Windows.Forms.SystemInformation.VerticalFocusThickness;
+				location.Y = AssistantDevicesPanelPairedDevice.Location.Y;
+				customScrollbar.Location = location;
 			}
 		}
 		/// <summary>
@@ -239,11 +236,10 @@ namespace OBTEDOR
 				//Shift up for remaining items
 				for (int i = index; i < AssistantDevicesPanelPairedDevice.Controls.Count; i++)
 				{
-					AssitantDetectedItem tmp = (AssitantDetectedItem)AssistantDevicesPanelPairedDevice.Controls[i];
-					Point cc = tmp.Location;
+					Control item = AssistantDevicesPanelPairedDevice.Controls[i];
 					// Rows below the removed one move up by one row height, also those scrolled
 					// above the top.
-					tmp.Location = new Point(0, tmp.Location.Y - tmp.Height);
+					item.Location = new Point(0, item.Location.Y - item.Height);
 				}
 			}
 			// An empty list hides the panel, and AddRow shows it again.

@@ -30,19 +30,19 @@ namespace OBTEDOR
                 case "es":
                 case "pt":
                     {
-                        Font f1 = labelTitle.Font;
+                        Font font = labelTitle.Font;
                         // Titles in these languages are drawn 2 px smaller, for example 14 px
                         // becomes 12 px, in the same pixel unit the designer uses.
-                        Font f2 = new Font(f1.FontFamily, f1.Size - 2, FontStyle.Bold, GraphicsUnit.Pixel, ((byte)(0)));
-                        labelTitle.Font = f2;
+                        Font smallerFont = new Font(font.FontFamily, font.Size - 2, FontStyle.Bold, GraphicsUnit.Pixel, ((byte)(0)));
+                        labelTitle.Font = smallerFont;
                         break;
                     }
 
                 case "fi":
                     {
-                        Font f1 = labelTitle.Font;
-                        Font f2 = new Font(f1.FontFamily, f1.Size - 2, FontStyle.Bold, GraphicsUnit.Pixel, ((byte)(0)));
-                        labelTitle.Font = f2;
+                        Font font = labelTitle.Font;
+                        Font smallerFont = new Font(font.FontFamily, font.Size - 2, FontStyle.Bold, GraphicsUnit.Pixel, ((byte)(0)));
+                        labelTitle.Font = smallerFont;
                         // The Finnish title also shifts 5 px left.
                         labelTitle.Location = new Point(labelTitle.Location.X - 5, labelTitle.Location.Y);
                         break;
@@ -97,13 +97,10 @@ namespace OBTEDOR
         public void AddRow(MyDevice.Properties subItem)
         {
             // find item exists.
-            int index = -1;
             DetectedDeviceItem ddi = null;
 
             foreach (DetectedDeviceItem item in detectedDevicesPanel.Controls)
             {
-                index++;
-
                 Debug.Write(String.Format("\nold item: {0}, {1}, new Item: {2}, {3}\n", new object[] { item.ItemId, item.UniqueId, subItem.deviceId, subItem.uId }));
                 // A row counts as the same device only if both ItemId and UniqueId match, so a new
                 // uId for the same deviceId adds a second row.
@@ -198,7 +195,7 @@ namespace OBTEDOR
                 // update positions
                 for (int i = index; i < detectedDevicesPanel.Controls.Count; i++)
                 {
-                    DetectedDeviceItem item = (DetectedDeviceItem)detectedDevicesPanel.Controls[i];
+                    Control item = detectedDevicesPanel.Controls[i];
                     // Each later row moves up by its own height, so rows are assumed to be the
                     // same height; rows scrolled above the top move too.
                     item.Location = new Point(0, item.Location.Y - item.Height);
