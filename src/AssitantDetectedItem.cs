@@ -30,8 +30,7 @@ namespace OBTEDOR
         {
             this.InitializeComponent();
             this.labelDeviceName.Font = new Font("Arial", 12F, FontStyle.Regular, GraphicsUnit.Pixel);
-            // 0x76 = 118 px.
-            this.labelDeviceName.Width = 0x76;
+            this.labelDeviceName.Width = 118;
             this.labelDeviceName.Text = detectedDeviceProperties.friendlyName;
             this.addImage = Resources.Add;
             this.deleteImage = Resources.Delete1;
@@ -68,23 +67,23 @@ namespace OBTEDOR
             this.labelDeviceName.AutoSize = true;
             this.labelDeviceName.Font = new Font("Arial", 11F, FontStyle.Regular, GraphicsUnit.Pixel, 0);
             this.labelDeviceName.ForeColor = Color.Gainsboro;
-            this.labelDeviceName.Location = new Point(0x2d, 11);
+            this.labelDeviceName.Location = new Point(45, 11);
             this.labelDeviceName.Name = "labelDeviceName";
-            this.labelDeviceName.Size = new Size(0x23, 14);
+            this.labelDeviceName.Size = new Size(35, 14);
             this.labelDeviceName.TabIndex = 1;
             this.labelDeviceName.Text = "label1";
 
-            this.pictureBoxRadioButton.Location = new Point(0x15, 10);
+            this.pictureBoxRadioButton.Location = new Point(21, 10);
             this.pictureBoxRadioButton.Name = "pictureBoxRadioButton";
-            this.pictureBoxRadioButton.Size = new Size(0x13, 0x13);
+            this.pictureBoxRadioButton.Size = new Size(19, 19);
             this.pictureBoxRadioButton.SizeMode = PictureBoxSizeMode.AutoSize;
             this.pictureBoxRadioButton.TabIndex = 0;
             this.pictureBoxRadioButton.TabStop = false;
             this.pictureBoxRadioButton.Click += new EventHandler(this.pictureBoxAddRemove_Click);
 
-            this.pictureBoxSignal.Location = new Point(0x9a, 10);
+            this.pictureBoxSignal.Location = new Point(154, 10);
             this.pictureBoxSignal.Name = "pictureBoxSignal";
-            this.pictureBoxSignal.Size = new Size(0x13, 0x13);
+            this.pictureBoxSignal.Size = new Size(19, 19);
             this.pictureBoxSignal.SizeMode = PictureBoxSizeMode.AutoSize;
             this.pictureBoxSignal.TabIndex = 3;
             this.pictureBoxSignal.TabStop = false;
@@ -96,7 +95,7 @@ namespace OBTEDOR
             base.Controls.Add(this.labelDeviceName);
             base.Controls.Add(this.pictureBoxRadioButton);
             base.Name = "AssitantDetectedItem";
-            base.Size = new Size(180, 0x20);
+            base.Size = new Size(180, 32);
             ((ISupportInitialize) this.pictureBoxRadioButton).EndInit();
             ((ISupportInitialize) this.pictureBoxSignal).EndInit();
             base.ResumeLayout(false);
@@ -208,13 +207,7 @@ namespace OBTEDOR
         {
             if (this.Mode != MyDevice.Mode.selected && this.Mode != MyDevice.Mode.unselected)
             {
-                AssitantDetectedItem item;
-                OBTEDORMainForm mainForm;
-                DeleteAlertForm deleteAlertForm;
-                MainFormSkin skin;
-                AssistantDevicesControlPairedDevice detectedDevices;
-                item = this;
-                detectedDevices = (AssistantDevicesControlPairedDevice) base.Parent.Parent.Parent;
+                AssistantDevicesControlPairedDevice detectedDevices = (AssistantDevicesControlPairedDevice) base.Parent.Parent.Parent;
                 if (this.Mode == MyDevice.Mode.add)
                 {
                     // A handler must be attached before add mode is clicked; raising an event with
@@ -224,9 +217,9 @@ namespace OBTEDOR
                 else
                 {
                     // The list sits in the assistant, which sits in the main form.
-                    mainForm = (OBTEDORMainForm) detectedDevices.Parent.Parent;
-                    deleteAlertForm = new DeleteAlertForm(mainForm.Location, mainForm.Size, this.labelDeviceName.Text);
-                    skin = new MainFormSkin(mainForm);
+                    OBTEDORMainForm mainForm = (OBTEDORMainForm) detectedDevices.Parent.Parent;
+                    DeleteAlertForm deleteAlertForm = new DeleteAlertForm(mainForm.Location, mainForm.Size, this.labelDeviceName.Text);
+                    MainFormSkin skin = new MainFormSkin(mainForm);
                     skin.Show(mainForm);
                     if (deleteAlertForm.ShowDialog(skin) == DialogResult.OK)
                     {
@@ -234,7 +227,7 @@ namespace OBTEDOR
                         // Posted with BeginInvoke, so the row is removed after this click handler
                         // has returned.
                         detectedDevices.BeginInvoke(new MethodInvoker(delegate {
-                            detectedDevices.RemoveRow(item.ItemId);
+                            detectedDevices.RemoveRow(this.ItemId);
                             // When the last row goes, the main list switches to its no-devices
                             // display.
                             if (detectedDevices.IsDeviceListEmpty())
@@ -263,9 +256,9 @@ namespace OBTEDOR
             }
         }
 
-        private void SetDeviceAsSelected(bool bTrue)
+        private void SetDeviceAsSelected(bool bSelected)
         {
-            if (bTrue)
+            if (bSelected)
             {
                 this.pictureBoxRadioButton.Image = Resources.rb_selected;
             }

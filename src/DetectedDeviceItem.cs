@@ -226,12 +226,11 @@ namespace OBTEDOR
 
         private void pictureBoxAddRemove_Click(object sender, EventArgs e)
 		{
-			var _this = this;
 			// This item must sit exactly three levels below a DetectedDevicesControl, and four
 			// below the OBTEDORMainForm, or the casts throw. The cast runs in add mode too.
 			DetectedDevicesControl detectedDevices = (DetectedDevicesControl)this.Parent.Parent.Parent;
 
-            if (_this.Mode == MyDevice.Mode.add)
+            if (this.Mode == MyDevice.Mode.add)
             {
 				// EventPairClick must have a subscriber before the add icon is clicked.
 				EventPairClick((uint)prop.deviceId);
@@ -268,7 +267,7 @@ namespace OBTEDOR
             detectedDevices.BeginInvoke(new MethodInvoker(() =>
 			{
 				//remove the line
-				detectedDevices.RemoveRow(_this.ItemId);
+				detectedDevices.RemoveRow(this.ItemId);
 
 				// The pane message follows whether any detected rows remain after this one is
 				// removed.
