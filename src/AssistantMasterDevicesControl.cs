@@ -82,7 +82,7 @@ namespace OBTEDOR
 
             // Places the title to the right of the shield image with a scaled 17-pixel gap, at a
             // scaled Y of 10.
-            AssistanceText.Location = new Point(pictureBoxShield.Left + pictureBoxShield.Width + MyDevice.getScaledPixel(devicePanelHeaderLineYOffsetFromMessage, currentDPI), MyDevice.getScaledPixel(WAA_MODAL_TITLE_Y, currentDPI));
+            AssistanceText.Location = new Point(pictureBoxShield.Left + pictureBoxShield.Width + MyDevice.getScaledPixel(17, currentDPI), MyDevice.getScaledPixel(WAA_MODAL_TITLE_Y, currentDPI));
 
             // The text is set before Width is read, so the auto-sized width reflects the localized
             // label.
@@ -434,10 +434,9 @@ namespace OBTEDOR
 
         private void richTextAssistantMessagewithLink_MouseMove(object sender, MouseEventArgs e)
         {
-            MouseEventArgs l = e as MouseEventArgs;
-            // Shows the hand cursor inside the rectangle from LinkStart to LinkEnd.X and 15 pixels
-            // below LinkStart.Y. BuildDisplay fills both points.
-            if (l.X <= LinkEnd.X && l.X >= LinkStart.X && l.Y >= LinkStart.Y && l.Y <= (LinkStart.Y + 15))
+            // Shows the hand cursor inside the rectangle from LinkStart to LinkEnd.X and one text
+            // line below LinkStart.Y. BuildDisplay fills both points.
+            if (e.X <= LinkEnd.X && e.X >= LinkStart.X && e.Y >= LinkStart.Y && e.Y <= (LinkStart.Y + textHeight))
             {
                 this.Cursor = Cursors.Hand;
             }

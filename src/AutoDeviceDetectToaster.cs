@@ -120,7 +120,7 @@ namespace OBTEDOR
 
             // Keeps the close button 15 pixels from the right edge. For example, 423 - 19 - 15 =
             // 389.
-            this.pictureBox2.Location = new Point(TOASTER_MODAL_WIDTH - this.pictureBox2.Width - 15, TOASTER_MODAL_TITLE_Y + 3);
+            this.pictureBox2.Location = new Point(TOASTER_MODAL_WIDTH - this.pictureBox2.Width - TOASTER_MODAL_RMARGIN, TOASTER_MODAL_TITLE_Y + 3);
 
             this.labelMessageLineTwo.Hide();
             this.labelMessageLineFour.Hide();
