@@ -337,36 +337,36 @@ namespace OBTEDOR
                                         null,
                                         "",
                                         ref pt[0], ref pt[1], 0);
-            richTextBoxTitle.Location = new System.Drawing.Point(100, 22);
+            richTextBoxTitle.Location = new System.Drawing.Point(100, topPos);
             const int verticalSpacing = 14;
             const int horizontalSpacing = 10;
 
             int labelTextHeight = 0;
-            int h = 0;
-            int h1 = 0, h2 = 0;
+            int messageY = 0;
+            int messageHeight = 0, checkboxY = 0;
 
             // Elements are stacked 14 px apart below the title. Example: a 50 px title puts label2
             // at y = 22+50+14 = 86.
             labelTextHeight = richTextBoxTitle.Height;
-            h = topPos + labelTextHeight + verticalSpacing;
-            label2.Location = new Point(100, h);
+            messageY = topPos + labelTextHeight + verticalSpacing;
+            label2.Location = new Point(100, messageY);
             label2.Text = StringResourceInfo.myResource.GetString("RescanAlertFormMessage", StringResourceInfo.myCultureInfo);
 
             // Read after the text is set, so a message wrapped at the fixed 235 px width pushes
             // everything below it down.
-            h1 = label2.Height;
+            messageHeight = label2.Height;
 
-            h2 = h + h1 + verticalSpacing;
-            pictureBox2.Location = new Point(100, h2);
+            checkboxY = messageY + messageHeight + verticalSpacing;
+            pictureBox2.Location = new Point(100, checkboxY);
 
             // With the designer's 18 px checkbox, label4 starts at x = 100+18+10 = 128.
-            int a = 100 + pictureBox2.Width + horizontalSpacing;
-            label4.Location = new Point(a, h2);
+            int checkboxLabelX = 100 + pictureBox2.Width + horizontalSpacing;
+            label4.Location = new Point(checkboxLabelX, checkboxY);
             label4.Text = StringResourceInfo.myResource.GetString("RescanAlertFormDoNotShowMessage", StringResourceInfo.myCultureInfo);
 
             int height = label4.Height;
 
-            int buttonOffset = h2 + height + verticalSpacing;
+            int buttonOffset = checkboxY + height + verticalSpacing;
 
             richTextBoxTitle.Show();
             Rescan.Text = StringResourceInfo.myResource.GetString("RescanAlertRescanButtonLabel", StringResourceInfo.myCultureInfo);
@@ -387,7 +387,7 @@ namespace OBTEDOR
             int cancelOffset = 365 - 20 - Cancel.Width;
             Cancel.Location = new Point(cancelOffset, buttonOffset);
 
-            int rescanOffset = cancelOffset - 10 - Rescan.Width;
+            int rescanOffset = cancelOffset - horizontalSpacing - Rescan.Width;
             Rescan.Location = new Point(rescanOffset, buttonOffset);
 
             #endregion
