@@ -33,8 +33,8 @@ namespace OBTEDOR
             outline.AddArc(this.Width - diam, 0, diam, diam, 270.0f, 90.0f);
             // The sides start at y = 8, half of diam, where the corner arcs end. The outline then
             // joins the arcs without a step.
-            Point[] xyz = new Point[] { new Point(leftPos, 8), new Point(leftPos, this.Height), new Point(this.Width, this.Height), new Point(this.Width, 8) };
-            outline.AddLines(xyz);
+            Point[] points = new Point[] { new Point(leftPos, 8), new Point(leftPos, this.Height), new Point(this.Width, this.Height), new Point(this.Width, 8) };
+            outline.AddLines(points);
 
             this.Region = new Region(outline);
             outline.Dispose();
@@ -83,7 +83,7 @@ namespace OBTEDOR
 
         private void titleNameTextBox_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13) //enter
+            if (e.KeyValue == (int)Keys.Enter)
             {
                 // A blank or whitespace-only title reverts to initialTitleText, which defaults to
                 // empty.
@@ -136,13 +136,13 @@ namespace OBTEDOR
             // 
             // titleNameTextBox
             // 
-            this.titleNameTextBox.BackColor = Color.FromArgb(69, 0x45, 0x45);
+            this.titleNameTextBox.BackColor = Color.FromArgb(69, 69, 69);
             this.titleNameTextBox.BorderStyle = BorderStyle.None;
             this.titleNameTextBox.Font = new System.Drawing.Font("Arial", 25f, FontStyle.Regular, GraphicsUnit.Pixel);
             this.titleNameTextBox.ForeColor = SystemColors.Window;
-            this.titleNameTextBox.Location = new Point(0x26, 0x23);
+            this.titleNameTextBox.Location = new Point(38, 35);
             this.titleNameTextBox.Name = "titleNameTextBox";
-            this.titleNameTextBox.Size = new Size(0x68, 0x1d);
+            this.titleNameTextBox.Size = new Size(104, 29);
             this.titleNameTextBox.TabIndex = 7;
             this.titleNameTextBox.TabStop = false;
             this.titleNameTextBox.Text = "<Group>";
@@ -162,9 +162,9 @@ namespace OBTEDOR
             this.acceptButton.FlatAppearance.MouseOverBackColor = Color.Transparent;
             this.acceptButton.FlatStyle = FlatStyle.Flat;
             this.acceptButton.ForeColor = Color.White;
-            this.acceptButton.Location = new Point(0x11f, 0x1d4);
+            this.acceptButton.Location = new Point(287, 468);
             this.acceptButton.Name = "acceptButton";
-            this.acceptButton.Size = new Size(0x4b, 0x17);
+            this.acceptButton.Size = new Size(75, 23);
             this.acceptButton.TabIndex = 0;
             this.acceptButton.Text = "Ok";
             this.acceptButton.UseVisualStyleBackColor = true;
@@ -180,9 +180,9 @@ namespace OBTEDOR
             this.cancelButton.FlatAppearance.MouseOverBackColor = Color.Transparent;
             this.cancelButton.FlatStyle = FlatStyle.Flat;
             this.cancelButton.ForeColor = Color.White;
-            this.cancelButton.Location = new Point(0x171, 0x1d4);
+            this.cancelButton.Location = new Point(369, 468);
             this.cancelButton.Name = "cancelButton";
-            this.cancelButton.Size = new Size(0x4b, 0x17);
+            this.cancelButton.Size = new Size(75, 23);
             this.cancelButton.TabIndex = 1;
             this.cancelButton.Text = "Cancel";
             this.cancelButton.UseVisualStyleBackColor = true;
@@ -192,14 +192,14 @@ namespace OBTEDOR
             this.buttonClose.BackColor = Color.Transparent;
             this.buttonClose.BackgroundImage = Resources.close as Image;
             this.buttonClose.BackgroundImageLayout = ImageLayout.Center;
-            this.buttonClose.FlatAppearance.BorderColor = Color.FromArgb(0x5b, 0x5b, 0x5b);
+            this.buttonClose.FlatAppearance.BorderColor = Color.FromArgb(91, 91, 91);
             this.buttonClose.FlatAppearance.BorderSize = 0;
             this.buttonClose.FlatAppearance.MouseDownBackColor = Color.Transparent;
             this.buttonClose.FlatAppearance.MouseOverBackColor = Color.Transparent;
             this.buttonClose.FlatStyle = FlatStyle.Flat;
-            this.buttonClose.Location = new Point(0x1c1, 12);
+            this.buttonClose.Location = new Point(449, 12);
             this.buttonClose.Name = "buttonClose";
-            this.buttonClose.Size = new Size(0x15, 0x17);
+            this.buttonClose.Size = new Size(21, 23);
             this.buttonClose.TabIndex = 6;
             this.buttonClose.UseVisualStyleBackColor = false;
             this.buttonClose.Click += new EventHandler(this.buttonClose_Click);
@@ -207,15 +207,15 @@ namespace OBTEDOR
             // formDescriptionTextBox
             // 
             this.formDescriptionTextBox.Anchor = (AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left) | AnchorStyles.Right;
-            this.formDescriptionTextBox.BackColor = Color.FromArgb(69, 0x45, 0x45);
+            this.formDescriptionTextBox.BackColor = Color.FromArgb(69, 69, 69);
             this.formDescriptionTextBox.BorderStyle = BorderStyle.None;
             this.formDescriptionTextBox.Font = new System.Drawing.Font("Arial", 14f, FontStyle.Regular, GraphicsUnit.Pixel);
             this.formDescriptionTextBox.ForeColor = SystemColors.Window;
-            this.formDescriptionTextBox.Location = new Point(0x26, 0x4c);
+            this.formDescriptionTextBox.Location = new Point(38, 76);
             this.formDescriptionTextBox.Multiline = true;
             this.formDescriptionTextBox.Name = "formDescriptionTextBox";
             this.formDescriptionTextBox.ReadOnly = true;
-            this.formDescriptionTextBox.Size = new Size(0x1a2, 0x33);
+            this.formDescriptionTextBox.Size = new Size(418, 51);
             this.formDescriptionTextBox.TabIndex = 9;
             this.formDescriptionTextBox.TabStop = false;
             this.formDescriptionTextBox.Text = "Enter Form Descripton here";
@@ -226,9 +226,9 @@ namespace OBTEDOR
             this.columnTwoHeaderLabel.BackColor = Color.Transparent;
             this.columnTwoHeaderLabel.Font = new System.Drawing.Font("Arial", 14f, FontStyle.Bold, GraphicsUnit.Pixel);
             this.columnTwoHeaderLabel.ForeColor = Color.White;
-            this.columnTwoHeaderLabel.Location = new Point(0xfb, 0x89);
+            this.columnTwoHeaderLabel.Location = new Point(251, 137);
             this.columnTwoHeaderLabel.Name = "columnTwoHeaderLabel";
-            this.columnTwoHeaderLabel.Size = new Size(0x66, 0x10);
+            this.columnTwoHeaderLabel.Size = new Size(102, 16);
             this.columnTwoHeaderLabel.TabIndex = 11;
             this.columnTwoHeaderLabel.Text = "column 2 text";
             // 
@@ -238,36 +238,36 @@ namespace OBTEDOR
             this.columnOneHeaderLabel.BackColor = Color.Transparent;
             this.columnOneHeaderLabel.Font = new System.Drawing.Font("Arial", 14f, FontStyle.Bold, GraphicsUnit.Pixel);
             this.columnOneHeaderLabel.ForeColor = Color.White;
-            this.columnOneHeaderLabel.Location = new Point(0x69, 0x89);
+            this.columnOneHeaderLabel.Location = new Point(105, 137);
             this.columnOneHeaderLabel.Name = "columnOneHeaderLabel";
-            this.columnOneHeaderLabel.Size = new Size(0x66, 0x10);
+            this.columnOneHeaderLabel.Size = new Size(102, 16);
             this.columnOneHeaderLabel.TabIndex = 10;
             this.columnOneHeaderLabel.Text = "column 1 text";
             // 
             // labelLinkGroupPanel
             // 
-            this.labelLinkGroupPanel.ActiveLinkColor = Color.FromArgb(0x66, 0xd9, 0xff);
+            this.labelLinkGroupPanel.ActiveLinkColor = Color.FromArgb(102, 217, 255);
             this.labelLinkGroupPanel.AutoSize = true;
             this.labelLinkGroupPanel.Font = new System.Drawing.Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Pixel);
             this.labelLinkGroupPanel.LinkBehavior = LinkBehavior.NeverUnderline;
-            this.labelLinkGroupPanel.LinkColor = Color.FromArgb(0x66, 0xd9, 0xff);
-            this.labelLinkGroupPanel.Location = new Point(0x8d, 0x2d);
+            this.labelLinkGroupPanel.LinkColor = Color.FromArgb(102, 217, 255);
+            this.labelLinkGroupPanel.Location = new Point(141, 45);
             this.labelLinkGroupPanel.Name = "labelLinkGroupPanel";
-            this.labelLinkGroupPanel.Size = new Size(0x41, 15);
+            this.labelLinkGroupPanel.Size = new Size(65, 15);
             this.labelLinkGroupPanel.TabIndex = 12;
             this.labelLinkGroupPanel.TabStop = true;
             this.labelLinkGroupPanel.Text = "Edit Name";
             this.labelLinkGroupPanel.TextAlign = ContentAlignment.BottomLeft;
-            this.labelLinkGroupPanel.VisitedLinkColor = Color.FromArgb(0x66, 0xd9, 0xff);
+            this.labelLinkGroupPanel.VisitedLinkColor = Color.FromArgb(102, 217, 255);
             this.labelLinkGroupPanel.LinkClicked += new LinkLabelLinkClickedEventHandler(this.labelLinkGroupPanel_LinkClicked);
             // 
             // BaseObtedorForm
             // 
             this.AutoScaleMode = AutoScaleMode.None;
-            this.BackColor = Color.FromArgb(69, 0x45, 0x45);
+            this.BackColor = Color.FromArgb(69, 69, 69);
             this.BackgroundImageLayout = ImageLayout.Stretch;
             this.CancelButton = this.cancelButton;
-            this.ClientSize = new Size(0x1e9, 0x1f7);
+            this.ClientSize = new Size(489, 503);
             this.ControlBox = false;
             this.Controls.Add(this.columnTwoHeaderLabel);
             this.Controls.Add(this.columnOneHeaderLabel);
