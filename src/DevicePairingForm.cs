@@ -132,9 +132,9 @@ namespace OBTEDOR
         {
             // Corners use a 10 px diameter, one quarter arc each. The region clips the form, so it
             // is rebuilt after every layout that changes the height.
-            int d = PAIRING_MODAL_BUTTON_HSPACING; // big radius
-            int wid = this.Width - 0; // skinny.
-            int hei = this.Height - 0; // tall.
+            int d = 10;
+            int wid = this.Width;
+            int hei = this.Height;
             System.Drawing.Drawing2D.GraphicsPath gp = new System.Drawing.Drawing2D.GraphicsPath();
             gp.AddArc(leftPos, 0, d, d, 180, 90);
             gp.AddArc(wid - d, 0, d, d, 270, 90);
@@ -217,7 +217,7 @@ namespace OBTEDOR
                 animeTimer.Dispose();
             }
             animeTimer = new Timer();
-            animeTimer.Interval = PAIRING_MODAL_LMARGIN;
+            animeTimer.Interval = 100;
             animeTimer.Tick += new EventHandler(OnTimerEvent);
             animeTimer.Enabled = true;
             angle = 0;
@@ -663,15 +663,14 @@ namespace OBTEDOR
         public void t_createTimer()
         {
             animeTimer = new Timer();
-            animeTimer.Interval = PAIRING_MODAL_LMARGIN;
+            animeTimer.Interval = 100;
             animeTimer.Enabled = true;
             angle = 0;
         }
 
         public void t_pairbtnclick(object sender)
         {
-            EventArgs e = new EventArgs();
-            buttonPair_Click(sender, e);
+            buttonPair_Click(sender, EventArgs.Empty);
         }
 
         private void DevicePairingForm_Resize(object sender, EventArgs e)

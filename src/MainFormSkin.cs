@@ -96,16 +96,16 @@ namespace OBTEDOR
         /// </summary>
         public void SetRegion(int leftPos)
         {
-            int a = 16;
+            int diam = 16;
             GraphicsPath region = new GraphicsPath();
-            region.AddArc(leftPos, 0, a, a, 180f, 90f);
-            region.AddArc(this.Width - a, 0, a, a, 270f, 90f);
+            region.AddArc(leftPos, 0, diam, diam, 180f, 90f);
+            region.AddArc(this.Width - diam, 0, diam, diam, 270f, 90f);
             Point[] points = new Point[4];
-            // a / 2 is the arc radius, so the straight sides join the arcs' ends.
-            points[0] = new Point(leftPos, a / 2);
+            // diam / 2 is the arc radius, so the straight sides join the arcs' ends.
+            points[0] = new Point(leftPos, diam / 2);
             points[1] = new Point(leftPos, this.Height);
             points[2] = new Point(this.Width, this.Height);
-            points[3] = new Point(this.Width, a / 2);
+            points[3] = new Point(this.Width, diam / 2);
             region.AddLines(points);
 
             this.Region = new Region(region);

@@ -59,16 +59,16 @@ namespace OBTEDOR
         /// </summary>
         public void SetRegion(int leftPos)
         {
-            int a = 10;
+            int diam = 10;
             GraphicsPath region = new GraphicsPath();
-            region.AddArc(leftPos, 0, a, a, 180f, 90f);
-            region.AddArc(this.Width - a, 0, a, a, 270f, 90f);
+            region.AddArc(leftPos, 0, diam, diam, 180f, 90f);
+            region.AddArc(this.Width - diam, 0, diam, diam, 270f, 90f);
             Point[] points = new Point[4];
             // For a 464-wide form, the right arc spans x 454 to 464.
-            points[0] = new Point(leftPos, a / 2);
+            points[0] = new Point(leftPos, diam / 2);
             points[1] = new Point(leftPos, this.Height);
             points[2] = new Point(this.Width, this.Height);
-            points[3] = new Point(this.Width, a / 2);
+            points[3] = new Point(this.Width, diam / 2);
             region.AddLines(points);
 
             Region old = this.Region;
@@ -80,7 +80,7 @@ namespace OBTEDOR
             }
         }
 
-        private void MainFormSkin_VisibleChanged(object sender, EventArgs e)
+        private void SettingsFormSkin_VisibleChanged(object sender, EventArgs e)
         {
             if (this.Visible)
             {
@@ -119,7 +119,7 @@ namespace OBTEDOR
             this.ShowInTaskbar = false;
             this.Text = "AutoDeviceDetectToaster";
             this.TopMost = true;
-            this.VisibleChanged += new System.EventHandler(this.MainFormSkin_VisibleChanged);
+            this.VisibleChanged += new System.EventHandler(this.SettingsFormSkin_VisibleChanged);
             this.ResumeLayout(false);
 
         }
