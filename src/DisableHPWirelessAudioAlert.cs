@@ -48,9 +48,9 @@ namespace OBTEDOR
             // Example: a 1920 by 1040 working area and a 365 by 200 form give centre (960 - 182,
             // 520 - 100) = (778, 420); integer division drops the half pixel.
             Rectangle deskBounds = Screen.GetWorkingArea(DesktopBounds);
-            int x2 = deskBounds.Right / 2 - this.Width / 2;
-            int y2 = deskBounds.Bottom / 2 - this.Height / 2;
-            centre = new Point(x2, y2);
+            int x = deskBounds.Right / 2 - this.Width / 2;
+            int y = deskBounds.Bottom / 2 - this.Height / 2;
+            centre = new Point(x, y);
 
             Graphics graphics = this.CreateGraphics();
             dpi = (int)graphics.DpiX;

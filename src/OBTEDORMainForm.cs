@@ -357,13 +357,13 @@ namespace OBTEDOR
                     mNewSkin.Show(this);
                     if (OBTEDORSettings.DisableWirelessAudioManager == false)
                     {
-                        WelcomeForm WelcomeForm2 = new WelcomeForm(Location, Size);
-                        WelcomeForm2.ShowDialog(mNewSkin);
+                        WelcomeForm welcomeForm = new WelcomeForm(Location, Size);
+                        welcomeForm.ShowDialog(mNewSkin);
                     }
                     else
                     {
-                        WelcomeFormDisabled WelcomeForm2 = new WelcomeFormDisabled(this, Location, Size);
-                        WelcomeForm2.ShowDialog(mNewSkin);
+                        WelcomeFormDisabled welcomeForm = new WelcomeFormDisabled(this, Location, Size);
+                        welcomeForm.ShowDialog(mNewSkin);
                     }
                     mNewSkin.Hide();
                     // Overcome Welcome form Top most change
@@ -494,19 +494,19 @@ namespace OBTEDOR
                         Thread.Sleep(1000);
                         Debug.i("[ObtedorMainForm] WndProc - Resume 1");
                         int Ret = CUHandler.globalCUObj.CUStartDeviceWithoutEnableSpeaker(true);
-                        bool flag = true;
+                        bool openDevice = true;
                         // Retries the start up to 20 more times, 500 ms apart, so at most about 10
                         // seconds pass after the first second of waiting. Once any attempt returns
-                        // 2, every later attempt passes false, and the flag never goes back to
+                        // 2, every later attempt passes false, and openDevice never goes back to
                         // true.
                         for (int i = 20; Ret != 0 && i != 0; i--)
                         {
                             Debug.e(String.Format("\nCUStartDevice failed: {0}\n", Ret));
                             System.Threading.Thread.Sleep(500);
                             if (Ret == 2)
-                                flag = false;
+                                openDevice = false;
                             Debug.i("[ObtedorMainForm] WndProc - Resume 2");
-                            Ret = CUHandler.globalCUObj.CUStartDeviceWithoutEnableSpeaker(flag);
+                            Ret = CUHandler.globalCUObj.CUStartDeviceWithoutEnableSpeaker(openDevice);
                         }
                         Debug.i("[WndProcess]");
                         Thread.Sleep(1000);
@@ -600,14 +600,14 @@ namespace OBTEDOR
                     SetDeviceImage(this.CurrentPairDevice, ref prop);
                     //Enable the speaker
                     OBTEDORDatabase.UpdatePairedDevice(prop, this.gMuInfo, true);
-                    Debug.i(String.Format("[OBTEDORMainForm] CUDefaultSpeaker-2"));
+                    Debug.i("[OBTEDORMainForm] CUDefaultSpeaker-2");
                     CUHandler.globalCUObj.CUDefaultSpeaker(true);
                     myDevicesControl.AddRow(prop, false);
                     ToasterPairedDevice.AddRow(prop, false);
                     // Resetting to 0 means later pair results do nothing here until a new pair
                     // click sets a device id.
                     this.CurrentPairDevice = 0;
-                    int result1 = 0;
+                    int lastError = 0;
                     try
                     {
                         // PS.wav is looked up by a relative name and played asynchronously, so
@@ -619,9 +619,9 @@ namespace OBTEDOR
                     }
                     catch
                     {
-                        result1 = Marshal.GetLastWin32Error();
-                        if (result1 != 0)
-                            MessageBox.Show(this, "Error " + result1.ToString(), "PlaySound() failed", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        lastError = Marshal.GetLastWin32Error();
+                        if (lastError != 0)
+                            MessageBox.Show(this, "Error " + lastError.ToString(), "PlaySound() failed", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
                 // The pairing form is told the result in every case, including failures and
@@ -694,7 +694,7 @@ namespace OBTEDOR
                         }
                         else
                         {
-                            Debug.i(String.Format("[OBTEDORMainForm] OnLinkStatus"));
+                            Debug.i("[OBTEDORMainForm] OnLinkStatus");
                             myDevicesControl.AddRow(prop, false);
                             ToasterPairedDevice.AddRow(prop, false);
                         }
@@ -1080,12 +1080,12 @@ namespace OBTEDOR
                     return;
                 }
 
-                uint future_use_code = 0;
+                uint toasterChosen = 0;
 
                 //Step1.whether there is device in paired device list
                 if (!myDevicesControl.IsDeviceListEmpty())    // if auto display is off still need to know the current Status.
                 {
-                    future_use_code = 1;
+                    toasterChosen = 1;
                     // if window's button for "X" is clicked the form is only hidden not closed
                     // so to skip this undesired case, check explicitely whether the form is visible.
                     if (!this.ToasterPairedDevice.Visible)
@@ -1101,9 +1101,9 @@ namespace OBTEDOR
                 }
 
                 //Step2.whether there is device in Available device list
-                if (future_use_code == 0 && !detectedDevicesControl.IsDeviceListEmpty())
+                if (toasterChosen == 0 && !detectedDevicesControl.IsDeviceListEmpty())
                 {
-                    future_use_code = 1;
+                    toasterChosen = 1;
                     // if window's button for "X" is clicked the form is only hidden not closed
                     // so to skip this undesired case, check explicitely whether the form is visible.
                     if (!this.ToasterDeviceFound.Visible)
@@ -1130,7 +1130,7 @@ namespace OBTEDOR
                 }
 
                 //Step3. if no device
-                if (future_use_code == 0)
+                if (toasterChosen == 0)
                 {
                     if (!this.ToasterNoDevice.Visible)
                     {
@@ -1390,7 +1390,7 @@ namespace OBTEDOR
                     prop.signal = MyDevice.Signal.red;
                     if (!OBTEDORGroupDatabase.IsDeviceInGroup((uint)prop.deviceId))
                     {
-                        Debug.i(String.Format("[OBTEDORMainForm] UpdateMULinkStatusInDisableState"));
+                        Debug.i("[OBTEDORMainForm] UpdateMULinkStatusInDisableState");
                         myDevicesControl.AddRow(prop, false);
                         ToasterPairedDevice.AddRow(prop, false);
                     }

@@ -95,10 +95,10 @@ namespace OBTEDOR
 			textBoxHeight = DescriptionNote.Height;
 			currentY = currentY + textBoxHeight + WELCOMEDISABLED_TEXTBOX_VSPACING;
 
-			this.pictureBoxCheckboxDontShow.Location = new Point(40,currentY);
+			this.pictureBoxCheckboxDontShow.Location = new Point(WELCOMEDISABLED_LMARGIN,currentY);
 			// The 5 px gap puts the label at X 63 with the 18 px box.
 			int pictureboxWidth = this.pictureBoxCheckboxDontShow.Width + 5;
-			this.labelDontShowAgain.Location = new Point(40 + pictureboxWidth ,currentY);
+			this.labelDontShowAgain.Location = new Point(WELCOMEDISABLED_LMARGIN + pictureboxWidth ,currentY);
 			textBoxHeight = labelDontShowAgain.Height;
 
 			currentY = currentY + textBoxHeight + WELCOMEDISABLED_TEXTBOX_VSPACING;
