@@ -25,8 +25,8 @@ namespace OBTEDOR
         {
             if(IsRightToLeftCulture())
             {
-                // 0x400000, the mirrored-layout extended window style bit.
-                return 4194304;
+                // The mirrored-layout extended window style bit (WS_EX_LAYOUTRTL).
+                return 0x400000;
             }
             else
             {

@@ -48,8 +48,8 @@ namespace OBTEDOR
         {
             TokenParser parser;
             TokenParser.TokenData chunk;
-            System.Windows.Forms.PictureBox pb = null;
-            int ib = 0;
+            System.Windows.Forms.PictureBox pictureBox = null;
+            int imageCharIndex = 0;
             // This is captured before any token changes the colour, so every non-link token can go
             // back to the box's starting colour.
             System.Drawing.Color oldcolor = box.SelectionColor;
@@ -70,22 +70,22 @@ namespace OBTEDOR
                         box.AppendText(chunk.data);
                         // Appended text can rewrap or scroll the box, so the picture is placed
                         // again at its saved character index after each append.
-                        if (pb != null)
-                            pb.Location = box.GetPositionFromCharIndex(ib);
+                        if (pictureBox != null)
+                            pictureBox.Location = box.GetPositionFromCharIndex(imageCharIndex);
                         break;
 
                     case TokenParser.TokenType.Image:
 
-                        pb = new System.Windows.Forms.PictureBox();
-                        pb.Image = img;
+                        pictureBox = new System.Windows.Forms.PictureBox();
+                        pictureBox.Image = img;
 
-                        pb.BackColor = Color.Transparent;
-                        pb.SizeMode = PictureBoxSizeMode.AutoSize;
+                        pictureBox.BackColor = Color.Transparent;
+                        pictureBox.SizeMode = PictureBoxSizeMode.AutoSize;
                         // The picture sits over the filler text that starts at this index. The
                         // filler is written in the background colour, so it only reserves space.
-                        ib = box.TextLength;
+                        imageCharIndex = box.TextLength;
 
-                        pb.Location = box.GetPositionFromCharIndex(ib);
+                        pictureBox.Location = box.GetPositionFromCharIndex(imageCharIndex);
                         box.SelectionColor = box.BackColor;
                         box.AppendText(FillerForImage);
                         break;
@@ -95,8 +95,8 @@ namespace OBTEDOR
                         box.SelectionColor = oldcolor;
                         box.AppendText("\"" + DeviceName + "\"");
 
-                        if (pb != null)
-                            pb.Location = box.GetPositionFromCharIndex(ib);
+                        if (pictureBox != null)
+                            pictureBox.Location = box.GetPositionFromCharIndex(imageCharIndex);
                         break;
 
                     case TokenParser.TokenType.Link:
@@ -112,8 +112,8 @@ namespace OBTEDOR
                         {
                             Debug.i(String.Format("[MyRichTextBox] Start = {0}, End = {1}. String = {2}",LinkStart,LinkEnd,chunk.data.ToString()));
                         }
-                        if (pb != null)
-                            pb.Location = box.GetPositionFromCharIndex(ib);
+                        if (pictureBox != null)
+                            pictureBox.Location = box.GetPositionFromCharIndex(imageCharIndex);
                         break;
 
                     case TokenParser.TokenType.Bold:
@@ -123,21 +123,21 @@ namespace OBTEDOR
                         // Appended text picks up the current selection font, so regular weight is
                         // restored to keep later tokens from turning bold.
                         box.SelectionFont = new Font(box.SelectionFont, FontStyle.Regular);
-                        if (pb != null)
-                            pb.Location = box.GetPositionFromCharIndex(ib);
+                        if (pictureBox != null)
+                            pictureBox.Location = box.GetPositionFromCharIndex(imageCharIndex);
                         break;
                 }
             }
 
             // Only the picture from the last Image token is kept. It is moved by dx and added
             // once, after all the text is laid out.
-            if (pb != null)
+            if (pictureBox != null)
             {
                 if (dx != 0)
                 {
-                    pb.Location = new Point(pb.Location.X + dx, pb.Location.Y);
+                    pictureBox.Location = new Point(pictureBox.Location.X + dx, pictureBox.Location.Y);
                 }
-                box.Controls.Add(pb);
+                box.Controls.Add(pictureBox);
             }
         }
 

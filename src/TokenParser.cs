@@ -19,8 +19,8 @@ public class TokenParser
 
 	public TokenData NextToken()
 	{
-		string temp = "";		
-		LastToken.data = temp;
+		string text = "";		
+		LastToken.data = text;
 		LastToken.type = TokenType.End;
 		if (Tokens == null)
 		{
@@ -30,9 +30,9 @@ public class TokenParser
 		{
 			if (Index >= Tokens.Length)
 			{
-				if (temp.Length > 0)
+				if (text.Length > 0)
 				{
-					LastToken.data = temp;
+					LastToken.data = text;
 					LastToken.type = TokenType.Text;
 				}
 				break;
@@ -58,16 +58,16 @@ public class TokenParser
 			else if (Tokens[Index].CompareTo("H") == 0 || Tokens[Index].CompareTo("B") == 0)
 			{
 				Index++;
-				if (temp.Length > 0)
+				if (text.Length > 0)
 				{
-					LastToken.data = temp;
+					LastToken.data = text;
 					LastToken.type = TokenType.Text;
 					break;
 				}
 			}
 			else if (Tokens[Index].Contains("IMAGE") || Tokens[Index].Contains("TEXT"))
 			{
-				LastToken.data = temp;
+				LastToken.data = text;
 				LastToken.type = TokenType.Text;
 				SavedData = Tokens[Index];
 				break;
@@ -75,20 +75,20 @@ public class TokenParser
 			else if (Tokens[Index].CompareTo("/H") == 0)
 			{
 				Index++;
-				LastToken.data = temp;
+				LastToken.data = text;
 				LastToken.type = TokenType.Link;
 				break;
 			}
 			else if (Tokens[Index].CompareTo("/B") == 0)
 			{
 				Index++;
-				LastToken.data = temp;
+				LastToken.data = text;
 				LastToken.type = TokenType.Bold;
 				break;
 			}
 			else
 			{
-				temp += Tokens[Index];
+				text += Tokens[Index];
 				Index++;
 			}			
 		}
